@@ -398,6 +398,7 @@ namespace Utility.PIM {
 			sb.Append(da.Render());
 			sb.Append(tc.Render());
 			sb.Append(oc.Render());
+			sb.Append(gc.Render());
 			sb.Append(ec.Render());
 			sb.Append("END:VCARD\r\n");
 			return sb.ToString();

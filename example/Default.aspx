@@ -1,0 +1,11 @@
+<%@ Page Language="C#" %>
+<!DOCTYPE html>
+<html>
+<head><title>Infragistics.WebUI examples</title></head>
+<body>
+	<h1>Infragistics.WebUI examples</h1>
+	<ul>
+		<li><a href="VCard.aspx">vCard (Utility.PIM)</a></li>
+	</ul>
+</body>
+</html>
