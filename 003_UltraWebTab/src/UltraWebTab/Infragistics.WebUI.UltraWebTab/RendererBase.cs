@@ -59,7 +59,7 @@ namespace Infragistics.WebUI.UltraWebTab {
             Style temp = new Style();
             temp.CopyFrom(rp.styleControl);
             temp.Width = temp.Height = WebControls.Unit.Empty;
-            style.MergeWith(temp);
+            style.MergeWith(temp, false);
             style.MergeSize(rp.styleHoverTab, true);
             style.MergeSize(rp.styleSelectedTab, true);
 
@@ -442,7 +442,7 @@ namespace Infragistics.WebUI.UltraWebTab {
 
                 if (vert) {
                     outdent();
-                    iwl("");
+                    iwl("</tr>");
                 }
 
             }

@@ -222,7 +222,7 @@ namespace Infragistics.WebUI.UltraWebTab
 				fcolor = Color.Black;
 			string fontHead = "<font color=\"" + toString(fcolor) + "\" style=\"color:" + toString(fcolor) + ";";
 			if(font.Name != null && font.Name.Length > 0)
-				fontHead = fontHead + " font-face:" + font.Name + ";";
+				fontHead = fontHead + " font-family:" + font.Name + ";";
 			if (!font.Size.IsEmpty)
 				fontHead = fontHead + " font-size:" + font.Size.ToString() + ";";
 			if (font.Underline || (index >= 0 && selected != index))

@@ -116,7 +116,7 @@ namespace Infragistics.WebUI.UltraWebTab
 							{
 								if (!IsVis(i))
 								{
-									SelectedIndex = i;
+									SelectedIndex = tabnum;
 									return selectedTab;
 								}
 								selectedItem = i;
@@ -127,7 +127,7 @@ namespace Infragistics.WebUI.UltraWebTab
 						{
 							if (!IsVis(i))
 							{
-								SelectedIndex = i;
+								SelectedIndex = tabnum;
 								return selectedTab;
 							}
 							return selectedTab = tabnum;
