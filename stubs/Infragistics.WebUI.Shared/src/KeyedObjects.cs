@@ -38,7 +38,7 @@ namespace Infragistics.WebUI.Shared
 		/// <summary>The position of the object in the collection, or -1.</summary>
 		public int IndexOf(object obj)
 		{
-			return List.IndexOf(obj);
+			return InnerList.IndexOf(obj);
 		}
 
 		/// <summary>Adds the object at the end.</summary>
