@@ -46,7 +46,7 @@ namespace Infragistics.WebUI.UltraWebListbar {
 		[LocalizedCategory("LC_Appearance")]
 		[DefaultValue("")]
 		[LocalizedDescription("LD_HeaderStyle_P_Image")]
-		[Editor(typeof(Infragistics.WebUI.Design.FilePathUIEditor) , typeof(System.Drawing.Design.UITypeEditor) )]
+		[Editor(typeof(Infragistics.WebUI.UltraWebTab.FilePathUIEditor) , typeof(System.Drawing.Design.UITypeEditor) )]
 		public String Image
 		{
 			get
@@ -70,7 +70,7 @@ namespace Infragistics.WebUI.UltraWebListbar {
 		[DefaultValue("")]
 		[LocalizedDescription("LD_HeaderStyle_P_ExpansionIndicatorImage")]
 		[LocalizedCategory("LC_Appearance")]
-		[Editor(typeof(Infragistics.WebUI.Design.FilePathUIEditor) , typeof(System.Drawing.Design.UITypeEditor) )]
+		[Editor(typeof(Infragistics.WebUI.UltraWebTab.FilePathUIEditor) , typeof(System.Drawing.Design.UITypeEditor) )]
 		public string ExpansionIndicatorImage
 		{
 			get
@@ -91,7 +91,7 @@ namespace Infragistics.WebUI.UltraWebListbar {
 		[LocalizedDescription("LD_HeaderStyle_P_LeftCornerImage")]
 		[DefaultValue("")]
 		[LocalizedCategory("LC_Appearance")]
-		[Editor(typeof(Infragistics.WebUI.Design.FilePathUIEditor) , typeof(System.Drawing.Design.UITypeEditor) )]
+		[Editor(typeof(Infragistics.WebUI.UltraWebTab.FilePathUIEditor) , typeof(System.Drawing.Design.UITypeEditor) )]
 		public string LeftCornerImage
 		{
 			get
@@ -113,7 +113,7 @@ namespace Infragistics.WebUI.UltraWebListbar {
 		[DefaultValue("")]
 		[LocalizedCategory("LC_Appearance")]
 		[LocalizedDescription("LD_HeaderStyle_P_RightCornerImage")]
-		[Editor(typeof(Infragistics.WebUI.Design.FilePathUIEditor) , typeof(System.Drawing.Design.UITypeEditor) )]
+		[Editor(typeof(Infragistics.WebUI.UltraWebTab.FilePathUIEditor) , typeof(System.Drawing.Design.UITypeEditor) )]
 		public string RightCornerImage
 		{
 			get

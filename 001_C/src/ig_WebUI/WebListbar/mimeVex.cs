@@ -94,7 +94,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		[LocalizedCategory("LC_Appearance")]
 		[DefaultValue("")]
-        [Editor(typeof(Infragistics.WebUI.Design.FilePathUIEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Infragistics.WebUI.UltraWebTab.FilePathUIEditor), typeof(UITypeEditor))]
 		public string Image 
 		{
 			get 
@@ -112,7 +112,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		[LocalizedCategory("LC_Appearance")]
 		[DefaultValue("")]
-        [Editor(typeof(Infragistics.WebUI.Design.FilePathUIEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Infragistics.WebUI.UltraWebTab.FilePathUIEditor), typeof(UITypeEditor))]
 		public string SelectedImage 
 		{
 			get 

@@ -11,10 +11,10 @@ using System.IO;
 using System.Xml;
 using System.Web;
 using System.Runtime.CompilerServices;
-using Infragistics.Shared;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.Design;
 using Infragistics.WebUI.Util.Serialization;
+using Infragistics.WebUI.WebSchedule;
 
 namespace Infragistics.WebUI.UltraWebListbar
 {
