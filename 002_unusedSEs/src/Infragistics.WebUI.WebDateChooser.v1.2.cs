@@ -510,6 +510,34 @@ namespace Infragistics.WebUI.WebDropDown {
 			return temp.ToString();
 		}
 
+		protected String writeStyles(Infragistics.WebUI.Shared.Style style, String separator) {
+			String lineEnd = newLine;
+			newLine = separator;
+			System.Text.StringBuilder temp = new System.Text.StringBuilder(writeStyles((System.Web.UI.WebControls.Style)style));
+			newLine = lineEnd;
+			if (style == null) {
+				return temp.ToString();
+			}
+			if (WriteRect(temp, style.Padding)) {
+				temp.Append(separator);
+			}
+			if (WriteRect(temp, style.Margin)) {
+				temp.Append(separator);
+			}
+			if (style.Cursor != Cursors.Auto) {
+				temp.Append(" cursor:" + style.Cursor.ToString().ToLower(System.Globalization.CultureInfo.InvariantCulture) + ";" + separator);
+			}
+			if (style.BackgroundImage.Length > 0) {
+				temp.Append(" background-image:url(" + resolveImage(style.BackgroundImage) + ");" + separator);
+			}
+			foreach (String rule in style.CustomRules.Split(';')) {
+				if (rule.Trim().Length > 0) {
+					temp.Append(" " + rule.Trim() + ";" + separator);
+				}
+			}
+			return temp.ToString();
+		}
+
 		internal void writeHiddenDataField() {
 			iw("<input type=\"hidden\" id=\"" + rp.UniqueID + "_hidden\" name=\"" + rp.UniqueID + "_hidden\" value=\"\">");
 		}

@@ -67,7 +67,7 @@ namespace Infragistics.WebUI.WebSchedule
 				{
 					if (k.ToLower(CultureInfo.InvariantCulture) == "height")
 					{
-						int h = int.Parse(this.dateChooser.Attributes[k]);
+						int h = (int)Unit.Parse(this.dateChooser.Attributes.CssStyle[k]).Value;
 						if (h < 22)
 						{
 							this.dateChooser.Attributes[k] = "22px";

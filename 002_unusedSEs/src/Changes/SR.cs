@@ -130,5 +130,36 @@ namespace Infragistics.WebUI.Design
 			return SR.GetString(value);
 		}
 	}
+
+	/// <summary>
+	/// An attribute class to specifying the property description to use when localizing the display labels.
+	/// </summary>
+	[
+	AttributeUsage(AttributeTargets.All, 
+	Inherited=true)
+	]
+	internal sealed class LocalizedDescriptionAttribute: DescriptionAttribute
+	{
+		/// <summary>
+		/// Creates the attribute for the given description resource name.
+		/// </summary>
+		/// <param name="description">Resource name to lookup.</param>
+		public LocalizedDescriptionAttribute(string description)
+			: base (description)
+		{
+		}
+
+		/// <summary>
+		/// Returns the localized string from resources, or the resource name when there is none.
+		/// </summary>
+		public override string Description
+		{
+			get
+			{
+				string description = SR.GetString(DescriptionValue);
+				return description == null ? DescriptionValue : description;
+			}
+		}
+	}
 }
 #endregion	Types

@@ -464,7 +464,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( parent != null )
 			{
 				if ( parent.CustomCalendar != null )
-					this.Controls.Add( parent.CustomCalendar );
+					this.Controls.Add( (System.Web.UI.Control)parent.CustomCalendar );
 				else
 			        this.Controls.Add( parent.Calendar );
 			}

@@ -1,4 +1,3 @@
-using Infragistics.Shared;
 using Infragistics.WebUI.WebSchedule;
 
 namespace Infragistics.WebUI.WebSchedule

@@ -328,7 +328,7 @@ namespace Infragistics.WebUI.WebSchedule
 				{
 					if(key.ToLower(CultureInfo.InvariantCulture) == "height")
 					{
-						int val = Int32.Parse(dateChooser.Attributes[key]);
+						int val = (int)Unit.Parse(dateChooser.Attributes.CssStyle[key]).Value;
 
 						if(val<22)
 						{

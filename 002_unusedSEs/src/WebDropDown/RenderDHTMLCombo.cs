@@ -2,7 +2,6 @@ using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.Shared;
-using Infragistics.WebUI.WebDataInput;
 using System.Text;
 using System.ComponentModel;
 using System.Drawing;

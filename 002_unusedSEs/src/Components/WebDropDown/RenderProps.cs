@@ -1,4 +1,4 @@
-namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;using System.ComponentModel;using System.Drawing;using System.Drawing.Design;using System.Globalization;using System.IO;using System.Reflection;using System.Web.UI;using System.Web.UI.WebControls;using Infragistics.WebUI.Shared;using Infragistics.WebUI.WebDataInput;using Style = Infragistics.WebUI.Shared.Style;
+namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;using System.ComponentModel;using System.Drawing;using System.Drawing.Design;using System.Globalization;using System.IO;using System.Reflection;using System.Web.UI;using System.Web.UI.WebControls;using Infragistics.WebUI.Shared;using Style = Infragistics.WebUI.Shared.Style;
 
 	internal class RenderProps : RenderPropsBase{
 
@@ -12,7 +12,7 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 		private Style editStyle  = null;
 
 		// the combo layout
-		private PanelLayout panelLayout = null;
+		private PanelLayout panelLayout = PanelLayout.Auto;
 
 		// demo flags
 		internal bool demo = false;

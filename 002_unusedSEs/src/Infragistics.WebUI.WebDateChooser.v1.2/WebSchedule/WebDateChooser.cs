@@ -814,7 +814,9 @@ namespace Infragistics.WebUI.WebSchedule {
 
         private void OnDownLevelCalendarValueChanged(object sender, ValueChangedEventArgs e) {
             if (IsDownLevel) {
+                oldValue = Value;
                 Value = e.Value;
+                if (e.Cancel = OnValueChanged(Value, oldValue)) Value = oldValue;
                 if (AutoCloseUp) this.ShowDropDown = false;
             }
         }
@@ -874,6 +876,7 @@ namespace Infragistics.WebUI.WebSchedule {
 
         private ComboRendererBase getRenderer() {
             if (IsDownLevel) {
+                Calendar.BrowserTarget = BrowserTarget.DownLevel;
                 return new RenderDownLevelDateChooser(this);
             }
             return new RenderUpLevelDateChooser(this);
@@ -957,11 +960,11 @@ namespace Infragistics.WebUI.WebSchedule {
         bool IPostBackDataHandler.LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection values) {
             bool isDirty = false;
             if (IsDownLevel) {
-                string val = values[this.UniqueID + "_input"];
+                string val = values[this.ClientID + "_input"];
                 if (val != null && val.Length > 0) {
                     oldValue = Value;
                     Value = val;
-                    return true;
+                    return !object.Equals(Value, oldValue);
                 }
                 return false;
             } else {
@@ -1225,7 +1228,7 @@ namespace Infragistics.WebUI.WebSchedule {
             if (AutoPostBack != null)
                 autoPBState = ((IStateManager)AutoPostBack).SaveViewState();
 
-            if (viewState != null || calendarState != null || eventsState != null || dropState != null)
+            if (viewState != null || calendarState != null || eventsState != null || dropState != null || autoPBState != null)
                 return new object[] { viewState, dropState, calendarState, eventsState, autoPBState };
 
             return null;

@@ -38,7 +38,7 @@ namespace Infragistics.WebUI.WebDropDown
 		[DefaultValue("/ig_common/webschedule1/igsch_xpblueup.gif")]
         [Infragistics.WebUI.Design.LocalizedCategory("LC_Images")]
         [Infragistics.WebUI.Design.LocalizedDescription("LD_DropButton_P_ImageUrl1")]
-        [Editor(typeof(Infragistics.WebUI.Design.FilePathUIEditor),typeof(UITypeEditor))]
+        [Editor(typeof(Infragistics.WebUI.UltraWebTab.FilePathUIEditor),typeof(UITypeEditor))]
         [NotifyParentProperty(true)]
         public string ImageUrl1
 		{
@@ -61,7 +61,7 @@ namespace Infragistics.WebUI.WebDropDown
 		[DefaultValue("/ig_common/webschedule1/igsch_xpbluedn.gif")]
 		[Infragistics.WebUI.Design.LocalizedCategory("LC_Images")]
         [Infragistics.WebUI.Design.LocalizedDescription("LD_DropButton_P_ImageUrl2")]
-        [Editor(typeof(Infragistics.WebUI.Design.FilePathUIEditor),typeof(UITypeEditor))]
+        [Editor(typeof(Infragistics.WebUI.UltraWebTab.FilePathUIEditor),typeof(UITypeEditor))]
         [NotifyParentProperty(true)]
         public string ImageUrl2
 		{

@@ -333,7 +333,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			w("");
 			if (tr)
-				w("<tr>");
+				w("</tr>");
 			wl();
 		}
 

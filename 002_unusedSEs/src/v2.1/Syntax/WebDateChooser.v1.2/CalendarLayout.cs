@@ -13,6 +13,7 @@ using System.Xml.Serialization;
 using Infragistics.WebUI.Design;
 using Infragistics.WebUI.Shared;
 using Style = Infragistics.WebUI.Shared.Style;
+using FilePathUIEditor = Infragistics.WebUI.UltraWebTab.FilePathUIEditor;
 
 namespace Infragistics.WebUI.WebSchedule
 {
@@ -2504,8 +2505,7 @@ namespace Infragistics.WebUI.WebSchedule
 		void IStateManager.TrackViewState()
 		{
 			isTrackingViewState = true;
-			if ( viewState == null  ) return;
-
+			if ( viewState != null  )
 			((IStateManager)viewState).TrackViewState();
 
 			if ( calendarStyle != null ) ((IStateManager)calendarStyle).TrackViewState();

@@ -1,0 +1,108 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Xml;
+using Infragistics.WebUI.WebDropDown;
+using Infragistics.WebUI.WebSchedule;
+using Infragistics.WebUI.WebSchedule.Util;
+using Xunit;
+
+namespace Infragistics.WebUI.Tests
+{
+	public class WebDateChooserTests
+	{
+		[Fact]
+		public void ConstructingTheLicensedControlsIsRefused()
+		{
+			Assert.Throws<LicenseException>(() => new WebDateChooser());
+			Assert.Throws<LicenseException>(() => new WebCalendar());
+		}
+
+		#region ClientStateXmlParser
+
+		public class Inner
+		{
+			private DateTime when;
+			public DateTime When { get { return when; } set { when = value; } }
+		}
+
+		public class Target
+		{
+			private string text;
+			private int count;
+			private object tag;
+			private int[] numbers = new int[3];
+			private Inner inner = new Inner();
+			public string Text { get { return text; } set { text = value; } }
+			public int Count { get { return count; } set { count = value; } }
+			public object Tag { get { return tag; } set { tag = value; } }
+			public int[] Numbers { get { return numbers; } }
+			public Inner Inner { get { return inner; } }
+		}
+
+		private static XmlNode Node(string xml)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml(xml);
+			return doc.DocumentElement;
+		}
+
+		[Fact]
+		public void ParserSetsPropertiesFromDecodedAttributesAndSkipsUnknownOnes()
+		{
+			Target target = new Target();
+			ClientStateXmlParser.ProcessXmlData(new Panel(), Node("<S Text=\"a%20b\" Count=\"3\" Tag=\"x%2Cy\" Missing=\"1\"/>"), target);
+
+			Assert.Equal("a b", target.Text);
+			Assert.Equal(3, target.Count);
+			Assert.Equal("x,y", target.Tag);
+		}
+
+		[Fact]
+		public void ParserFillsArraysByIndexAndRecursesIntoChildNodes()
+		{
+			Target target = new Target();
+			ClientStateXmlParser.ProcessXmlData(new Panel(), Node("<S><Numbers><I Index=\"2\" Value=\"7\"/><I Index=\"0\"/></Numbers><Inner When=\"2024-02-03\"/></S>"), target);
+
+			Assert.Equal(new int[] { 0, 0, 7 }, target.Numbers);
+			Assert.Equal(new DateTime(2024, 2, 3), target.Inner.When);
+		}
+
+		[Fact]
+		public void ParserMatchesNamesIgnoringCaseOnlyWhenAsked()
+		{
+			Target exact = new Target();
+			Target ignoring = new Target();
+			ClientStateXmlParser.ProcessXmlData(new Panel(), Node("<s TEXT=\"a\"><inner when=\"2020-01-01\"/></s>"), exact);
+			ClientStateXmlParser.ProcessXmlData(new Panel(), Node("<s TEXT=\"a\"><inner when=\"2020-01-01\"/></s>"), ignoring, true);
+
+			Assert.Null(exact.Text);
+			Assert.Equal(DateTime.MinValue, exact.Inner.When);
+			Assert.Equal("a", ignoring.Text);
+			Assert.Equal(new DateTime(2020, 1, 1), ignoring.Inner.When);
+		}
+
+		#endregion ClientStateXmlParser
+
+		[Fact]
+		public void DateUtilSplitsADateIntoYearMonthDay()
+		{
+			DateTime date = new DateTime(2024, 3, 9);
+			Assert.Equal(new string[] { "2024", "3", "9" }, DateUtil.ConvertDateToStringArray(date));
+			Assert.Equal(new int[] { 2024, 3, 9 }, DateUtil.ConvertDateToIntArray(date));
+		}
+
+		[Fact]
+		public void DateExceptionsExplainTheRejectedDate()
+		{
+			Assert.Equal("The date may not be null.", new NullDateException().Message);
+			Assert.Contains("(13/13)", new DateFormatException("13/13").Message);
+			DateTime day = new DateTime(2024, 1, 2), min = new DateTime(2024, 2, 1), max = new DateTime(2024, 3, 1);
+			string message = new DateOutOfRangeException(day, min, max).Message;
+			Assert.Contains(day.ToShortDateString(), message);
+			Assert.Contains(min.ToShortDateString() + " and " + max.ToShortDateString(), message);
+		}
+	}
+}
