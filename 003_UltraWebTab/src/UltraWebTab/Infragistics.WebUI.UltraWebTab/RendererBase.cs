@@ -190,19 +190,19 @@ namespace Infragistics.WebUI.UltraWebTab {
             switch (rp.tabOrientation) {
             case TabOrientation.TopLeft:
             case TabOrientation.TopRight:
-                s += padding + " 0 0 0;";
+                s += padding + "px 0 0 0;";
                 break;
             case TabOrientation.RightTop:
             case TabOrientation.RightBottom:
-                s += "0 " + padding + " 0 0;";
+                s += "0 " + padding + "px 0 0;";
                 break;
             case TabOrientation.LeftTop:
             case TabOrientation.LeftBottom:
-                s += "0 0 0 " + padding + ";";
+                s += "0 0 0 " + padding + "px;";
                 break;
             case TabOrientation.BottomLeft:
             case TabOrientation.BottomRight:
-                s += "0 0 " + padding + " 0;";
+                s += "0 0 " + padding + "px 0;";
                 break;
             }
             return s;
@@ -244,7 +244,7 @@ namespace Infragistics.WebUI.UltraWebTab {
                      && ((flag & (BORDER_LINE + BORDER_NoLINE)) != 0);
             if (!defBorderWidth(bTab).IsEmpty)
                 swl = defBorderWidth(bTab).ToString(); else
-                if (rp.threeDEffect) swl = "2";
+                if (rp.threeDEffect) swl = "2px";
 
             if (style != null) {
                 if (!style.BorderColor.IsEmpty) scol = toString(style.BorderColor); else
@@ -276,9 +276,9 @@ namespace Infragistics.WebUI.UltraWebTab {
                 if (scol == null) scol = Color3D();
                 if (sst == null) sst = rp.threeDEffect ? "outset" : "solid";
                 if (flag == NoBORDER_LINE) swd = "0"; else
-                    if (swd == null) swd = rp.threeDEffect ? "2" : "0";
+                    if (swd == null) swd = rp.threeDEffect ? "2px" : "0";
                 if (flag == BORDER_NoLINE) swl = "0"; else
-                    if (swl == null) swl = rp.threeDEffect ? "2" : "0";
+                    if (swl == null) swl = rp.threeDEffect ? "2px" : "0";
 
                 sst = " " + sst;
                 sst2 = " " + sst2;

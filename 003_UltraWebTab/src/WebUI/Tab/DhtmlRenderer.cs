@@ -106,7 +106,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			looks = IsStatic() ? null : new StringBuilder();
 			written = 0;
 
-			iw("<table id=\"" + rp.htmlID + "\" igTab=\"" + cntrl + "\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\" width=\"" + width + "\" height=\"" + height + "\"");
+			iw("<table igTab=\"" + cntrl + "\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\" width=\"" + width + "\" height=\"" + height + "\"");
 			string s = rp.styleControl.CssClass;
 			if (s != null && s.Length > 0) 
 				w(" class=\"" + s + "\"");

@@ -70,7 +70,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			if(selected != index)
 			{
 				if (addEndLink = !IsStatic())
-					iwl("<a href=\"javascript:document." + rp.formID + "." + rp.htmlID + ".value='" + index + "';" + rp.postMethod + "'" + index + "');\">");
+					iwl("<a href=\"javascript:document.getElementById('" + rp.htmlID + "').value='" + index + "';" + rp.postMethod + "'" + index + "');\">");
 			}
 			image =  ImagePath ((selected == index) ? t.SelectedImage : null, t);
 			if (image!=null) iwl("<IMG src=\"" + image + "\" align=\"left\">");
@@ -108,7 +108,7 @@ namespace Infragistics.WebUI.UltraWebTab
 						RenderContent();
 						iwl("</tr>");
 					}
-					iwl("<tr>");
+					iwl("<tr><td>");
 						indent();
 						iwl("<table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">");
 							indent();
@@ -121,7 +121,7 @@ namespace Infragistics.WebUI.UltraWebTab
 							iwl("</tr>");
 						iwl("</table>");
 						outdent();
-					iwl("</tr>");
+					iwl("</td></tr>");
 					outdent();
 					if (o == TabOrientation.TopLeft || o == TabOrientation.TopRight) 
 					{

@@ -838,7 +838,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			rp.position = value;
 
 			value = rp.javaScript;
-			if (rp.IsUpLevel()
+			if (GetRenderer() is DhtmlRenderer
 				&& value != null
 				&& value.Length > 2)
 				value = @"<script Language=""javascript"" src=""" + value + @"""></script>";

@@ -17,7 +17,7 @@ namespace Infragistics.WebUI.UltraWebTab
 	{
 		#region	Members
 
-		private string				targetUrl				= "";
+		private string				targetUrl				= null;
 
 		internal bool				urlChange				= false;
 
@@ -32,7 +32,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// </remarks>
 		[
 		NotifyParentProperty(true),
-		DefaultValue("")
+		DefaultValue((string)null)
 		]
 		public string TargetUrl
 		{
