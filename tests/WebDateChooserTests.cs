@@ -104,5 +104,106 @@ namespace Infragistics.WebUI.Tests
 			Assert.Contains(day.ToShortDateString(), message);
 			Assert.Contains(min.ToShortDateString() + " and " + max.ToShortDateString(), message);
 		}
+
+		#region CalendarLayout
+
+		[Fact]
+		public void CalendarLayoutDefaultsAndResetComeBackToThem()
+		{
+			CalendarLayout layout = new CalendarLayout();
+			Assert.Equal(DateTime.MinValue, layout.SelectedDate);
+			Assert.Equal(DateTime.MaxValue, layout.MaxDate);
+			Assert.Equal(2, layout.CellPadding);
+			Assert.Equal("Today: {0:d}", layout.FooterFormat);
+			Assert.Equal("", layout.ToString());
+
+			layout.CellPadding = 5;
+			layout.DayStyle.BackColor = Color.Red;
+			Assert.Equal("(Modified)", layout.ToString());
+			layout.Reset();
+			Assert.Equal(2, layout.CellPadding);
+			Assert.True(layout.DayStyle.BackColor.IsEmpty);
+			Assert.Equal("", layout.ToString());
+		}
+
+		[Fact]
+		public void CalendarLayoutViewStateKeepsChangesMadeAfterTrackingToStylesMadeBefore()
+		{
+			CalendarLayout layout = new CalendarLayout();
+			Infragistics.WebUI.Shared.Style day = layout.DayStyle;
+			((IStateManager)layout).TrackViewState();
+			day.BackColor = Color.Red;
+			layout.TitleStyle.Font.Bold = true;
+			layout.FirstDayOfWeek = FirstDayOfWeek.Monday;
+
+			CalendarLayout copy = new CalendarLayout();
+			((IStateManager)copy).LoadViewState(((IStateManager)layout).SaveViewState());
+
+			Assert.Equal(Color.Red, copy.DayStyle.BackColor);
+			Assert.True(copy.TitleStyle.Font.Bold);
+			Assert.Equal(FirstDayOfWeek.Monday, copy.FirstDayOfWeek);
+			Assert.True(copy.WeekendDayStyle.BackColor.IsEmpty);
+		}
+
+		#endregion CalendarLayout
+
+		#region DropButton and ClientSideEvents
+
+		[Fact]
+		public void DropButtonViewStateKeepsImagesAndStylesChangedAfterTracking()
+		{
+			DropButton button = new DropButton();
+			Infragistics.WebUI.Shared.Style style = button.Style;
+			((IStateManager)button).TrackViewState();
+			style.BorderWidth = Unit.Pixel(2);
+			button.HoverStyle.CssClass = "hover";
+			button.ImageUrl2 = "down.gif";
+
+			DropButton copy = new DropButton();
+			((IStateManager)copy).LoadViewState(((IStateManager)button).SaveViewState());
+
+			Assert.Equal(Unit.Pixel(2), copy.Style.BorderWidth);
+			Assert.Equal("hover", copy.HoverStyle.CssClass);
+			Assert.Equal("down.gif", copy.ImageUrl2);
+			Assert.Equal("/ig_common/webschedule1/igsch_xpblueup.gif", copy.ImageUrl1);
+		}
+
+		[Fact]
+		public void ClientSideEventsKeepOnlyWhatIsSetAfterTracking()
+		{
+			ClientSideEvents events = new ClientSideEvents();
+			events.InitializeCombo = "init";
+			events.TrackViewState();
+			events.ValueChanged = "changed";
+
+			ClientSideEvents copy = new ClientSideEvents();
+			copy.LoadViewState(events.SaveViewState());
+
+			Assert.Equal("changed", copy.ValueChanged);
+			Assert.Equal("", copy.InitializeCombo);
+		}
+
+		[Fact]
+		public void CalendarClientSideEventsHaveDataOnlyWhenAHandlerIsNamed()
+		{
+			CalendarClientSideEvents events = new CalendarClientSideEvents();
+			Assert.Equal("", events.ToString());
+			events.DateClicked = "";
+			Assert.Equal("", events.ToString());
+			events.DateClicked = "onDate";
+			Assert.Equal("(Modified)", events.ToString());
+
+			CalendarClientSideEvents copy = new CalendarClientSideEvents();
+			((IStateManager)events).TrackViewState();
+			events.MonthChanged = "onMonth";
+			((IStateManager)copy).LoadViewState(((IStateManager)events).SaveViewState());
+			Assert.Equal("onMonth", copy.MonthChanged);
+			Assert.Equal("", copy.DateClicked);
+
+			events.Reset();
+			Assert.Equal("", events.ToString());
+		}
+
+		#endregion DropButton and ClientSideEvents
 	}
 }

@@ -252,7 +252,7 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 			object[] arr = null;
 			if (savedState != null) {
 				arr = (object[])savedState;
-				if ( arr.Length != 5 ) {
+				if ( arr.Length != 6 ) {
 					throw new ArgumentException("Invalid view state");
 				}
 				((IStateManager)this.ViewState).LoadViewState( arr[0]);
@@ -260,6 +260,7 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 				((IStateManager)this.ClientSideEvents).LoadViewState( arr[2] );
 				((IStateManager)this.PanelStyle).LoadViewState( arr[3] );
 				((IStateManager)this.EditStyle).LoadViewState( arr[4] );
+				((IStateManager)this.DropButton).LoadViewState( arr[5] );
 			}
 		}
 
@@ -270,13 +271,15 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 			object clientSideEvents = ((IStateManager)this.ClientSideEvents).SaveViewState();
 			object panelStyleViewState = ((IStateManager)this.PanelStyle).SaveViewState();
 			object editStyleViewState = ((IStateManager)this.EditStyle).SaveViewState();
-			if ( expandEffectsState != null || baseState != null || clientSideEvents != null || editStyleViewState != null || panelStyleViewState != null) {
-				object[] allStates = new object[5];
+			object dropButtonState = ((IStateManager)this.DropButton).SaveViewState();
+			if ( expandEffectsState != null || baseState != null || clientSideEvents != null || editStyleViewState != null || panelStyleViewState != null || dropButtonState != null) {
+				object[] allStates = new object[6];
 				allStates[0] = baseState;
 				allStates[1] = expandEffectsState;
 				allStates[2] = clientSideEvents;
 				allStates[3] = panelStyleViewState;
 				allStates[4] = editStyleViewState;
+				allStates[5] = dropButtonState;
 				return allStates;
 			} else {
 				return null;
@@ -297,6 +300,9 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 			}
 			if (this.editStyle != null) {
 				((IStateManager)this.editStyle).TrackViewState();
+			}
+			if (this.dropButton != null) {
+				((IStateManager)this.dropButton).TrackViewState();
 			}
 		}
 

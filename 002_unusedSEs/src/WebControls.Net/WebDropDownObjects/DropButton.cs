@@ -260,9 +260,8 @@ namespace Infragistics.WebUI.WebDropDown
 			IsTrackingViewState = true;
 
 			if ( _viewState != null )
-			{
 				((IStateManager)_viewState).TrackViewState();
-				
+			{
                 if ( style != null )
                     (Style as IStateManager).TrackViewState();
 

@@ -132,7 +132,8 @@ namespace Infragistics.WebUI.WebSchedule
             date = new DateTime(visible.Year, visible.Month, 1);
             dow = layout.FirstDayOfWeek == FirstDayOfWeek.Default
                 ? (int)info.FirstDayOfWeek : (int)layout.FirstDayOfWeek;
-            firstDay = ((int)date.DayOfWeek - dow + 7) % 7;
+            // 1..7: the first row always shows some days of the month before, as the day codes of DrawDay assume
+            firstDay = ((int)date.DayOfWeek - dow + 6) % 7 + 1;
             date0 = date.AddDays(-firstDay);
             numOfDays = DateTime.DaysInMonth(date.Year, date.Month);
             monthBefore = date.AddDays(-1);
