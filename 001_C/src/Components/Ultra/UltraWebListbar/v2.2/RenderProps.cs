@@ -290,7 +290,6 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 			SetLook(defaultGroupStyle, Color.FromArgb(0xD6, 0xDF, 0xF7), Color.Empty, BorderStyle.Solid, false);
 			defaultGroupStyle.BorderColor = Color.White;
-			defaultGroupStyle.BorderWidth = Unit.Pixel(1);
 			SetLook(defaultItemStyle, Color.Empty, Color.FromArgb(0x21, 0x5D, 0xC6), BorderStyle.NotSet, false);
 			SetLook(defaultItemHoverStyle, Color.Empty, Color.FromArgb(0x42, 0x8E, 0xFF), BorderStyle.NotSet, false);
 			defaultItemHoverStyle.Font.Underline = true;

@@ -1804,7 +1804,6 @@ namespace Infragistics.WebUI.UltraWebListbar
 				string browser = this.Page.Request.Browser.Browser;
 				string version = this.Page.Request.Browser.Version;
 				int intVer = Convert.ToInt32(version.Substring(0,1));
-				int fraction = Convert.ToInt32(version.Substring(2,1)); // Fraction Version unused
 				if (browser == "IE" || browser == "Netscape")
 				{
 					rp.Browser = browser;
