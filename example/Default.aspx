@@ -6,6 +6,7 @@
 	<h1>Infragistics.WebUI examples</h1>
 	<ul>
 		<li><a href="VCard.aspx">vCard (Utility.PIM)</a></li>
+		<li><a href="Listbar.aspx">UltraWebListbar</a></li>
 		<li><a href="Tab.aspx">UltraWebTab</a></li>
 		<li><a href="DateChooser.aspx">WebDateChooser and WebCalendar</a></li>
 	</ul>
