@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Globalization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
@@ -243,6 +244,22 @@ namespace Infragistics.WebUI.Shared
 				Cursor = s.Cursor;
 			padding.CopyFrom(s.padding, onlyUnset);
 			margin.CopyFrom(s.margin, onlyUnset);
+		}
+
+		/// <summary>Adds the extras to the CSS that the style writes for an element.</summary>
+		protected override void FillStyleAttributes(CssStyleCollection attributes, IUrlResolutionService urlResolver)
+		{
+			base.FillStyleAttributes(attributes, urlResolver);
+			for (int i = 3; i < extraKeys.Length; i++)
+				if (GetExtra(extraKeys[i]) != null && !((Unit)GetExtra(extraKeys[i])).IsEmpty)
+					attributes.Add(extraKeys[i], ((Unit)GetExtra(extraKeys[i])).ToString(CultureInfo.InvariantCulture));
+			if (Cursor != Cursors.Auto)
+				attributes.Add(HtmlTextWriterStyle.Cursor, Cursor.ToString().ToLower(CultureInfo.InvariantCulture));
+			if (BackgroundImage.Length > 0)
+				attributes.Add(HtmlTextWriterStyle.BackgroundImage, "url(" + (urlResolver == null ? BackgroundImage : urlResolver.ResolveClientUrl(BackgroundImage)) + ")");
+			foreach (string rule in CustomRules.Split(';'))
+				if (rule.IndexOf(':') > 0)
+					attributes.Add(rule.Substring(0, rule.IndexOf(':')).Trim(), rule.Substring(rule.IndexOf(':') + 1).Trim());
 		}
 
 		internal object GetExtra(string key)
