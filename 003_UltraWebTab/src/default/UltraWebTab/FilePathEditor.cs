@@ -45,7 +45,7 @@ namespace Infragistics.WebUI.UltraWebTab
 
 					if(fd.ShowDialog() == DialogResult.OK)
 					{
-						string new_curDir = Directory.GetCurrentDirectory();
+						string new_curDir = Path.GetDirectoryName(fd.FileName);
 						string fileName = null;
 						if(new_curDir == curDir)
 						{
