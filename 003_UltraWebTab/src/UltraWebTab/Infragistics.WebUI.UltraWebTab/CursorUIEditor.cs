@@ -62,6 +62,7 @@ namespace Infragistics.WebUI.UltraWebTab {
             listBox.Items.Add("arrow");
             listBox.Items.Add("hand");
             listBox.Items.Add("edit");
+            listBox.SelectedItem = value;
         }
 
         /// <include file='doc\CursorUIEditor.uex' path='docs/doc[@for="CursorUIEditor.GetEditStyle"]/*' />
