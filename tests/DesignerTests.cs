@@ -92,7 +92,7 @@ namespace Infragistics.WebUI.Tests
 			dropDown = list => Pick(list, "hand");
 			Assert.Equal("hand", Edit("Cursor"));
 			dropDown = list => { };
-			Assert.Equal("edit", Edit("Cursor", "edit"));
+			Assert.Equal("crosshair", Edit("Cursor", "crosshair"));
 		}
 
 		[Fact]

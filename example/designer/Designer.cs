@@ -1,4 +1,4 @@
-// Stands in for the page designer of Visual Studio, which is not here (PLAN decision 8): a list of the components
+// Stands in for the page designer of Visual Studio, which is not here: a list of the components
 // a page developer drops, a PropertyGrid on the one picked, and the designer's design-time HTML and verbs.
 // Under Mono, System.Design's web ControlDesigner is not implemented (its constructor throws NotImplementedException),
 // so the UltraWebTab's UltraTabDesigner cannot be created here: the form shows that exception.

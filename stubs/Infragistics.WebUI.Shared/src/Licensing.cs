@@ -1,5 +1,5 @@
 // Stands in for the maker's licensing in Infragistics.WebUI.Shared, which is not part of this project.
-// There is no key and none is made: UltraLicenseProvider refuses every component (PLAN decision 1).
+// There is no key and none is made: UltraLicenseProvider refuses every component.
 using System;
 using System.ComponentModel;
 

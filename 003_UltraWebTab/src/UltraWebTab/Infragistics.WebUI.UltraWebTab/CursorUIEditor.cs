@@ -50,7 +50,8 @@ namespace Infragistics.WebUI.UltraWebTab {
                     edSvc.DropDownControl(lb);
 
                     // Get the value from the list box...
-                    value = lb.SelectedItem;
+                    if (lb.SelectedItem != null)
+                        value = lb.SelectedItem;
                 }
             }
 
