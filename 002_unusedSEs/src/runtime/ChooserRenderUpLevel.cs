@@ -216,7 +216,7 @@ namespace Infragistics.WebUI.WebSchedule
 			indent();
 			DrawCalendar(output);
 			outdent();
-			iwl("");
+			iwl("</td></tr>");
 
 			DrawFooter();
 			outdent();
@@ -246,7 +246,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 			w(">");
 			w(title);
-			wl("");
+			wl("</td>");
 		}
 
 		// *****************************************************************************************
@@ -262,7 +262,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if(titleFlag == 0 && !calendar.Layout.ShowTitle && !calendar.Layout.ShowNextPrevMonth)
 				return;
 
-			iwl("");
+			iwl("<tr><td>");
 			indent();
 			iw(@"<table width=""100%"" height=""100%"" cellspacing=""0"" ");
 
@@ -279,7 +279,7 @@ namespace Infragistics.WebUI.WebSchedule
 				w(ColorTranslator.ToHtml(bc));
 				w(@"""");
 			}
-			wl(">");
+			wl("><tr>");
 			indent();
 
 			System.Text.StringBuilder row = new System.Text.StringBuilder(@"nowrap align=""center""");
@@ -329,7 +329,7 @@ namespace Infragistics.WebUI.WebSchedule
 					w(image);
 					w(@""" align=""middle"">");
 				}
-				wl("");
+				wl("</td>");
 			}
 
 			if(titleFlag == 0)
@@ -345,7 +345,7 @@ namespace Infragistics.WebUI.WebSchedule
 					w(cls); w("\"");
 				}
 
-				wl(">");
+				wl("></td>");
 			}
 			else
 			{
@@ -391,15 +391,16 @@ namespace Infragistics.WebUI.WebSchedule
 					w(image);
 					w(@""" align=""middle"">");
 				}
-				wl("");
+				wl("</td>");
 			}
+			iwl("</tr>");
 			if(titleFlag == 3)
 				DrawDropDown(true);
 
 			outdent();
 			iwl("</table>");
 			outdent();
-			iwl("");
+			iwl("</td></tr>");
 		}
 
 		// *****************************************************************************************
@@ -496,7 +497,7 @@ namespace Infragistics.WebUI.WebSchedule
 				wl("");
 				outdent();
 			}
-			w("");
+			w("</td>");
 			if(tr)							// two lines row
 				w("</tr>");
 			wl();
@@ -561,7 +562,7 @@ namespace Infragistics.WebUI.WebSchedule
 							(toDay == k), (selDay == k) );
 				}
 				outdent();
-				iwl("");
+				iwl("</tr>");
 			}
 			iwl("</table>");
 		}
@@ -605,10 +606,10 @@ namespace Infragistics.WebUI.WebSchedule
 				DateTime dt = date0.AddDays((double)i);
 				w(dows[(int)dt.DayOfWeek]);
 
-				wl("");
+				wl("</td>");
 			}
 			outdent();
-			iwl("");
+			iwl("</tr>");
 		}
 
 		// *****************************************************************************************
@@ -660,7 +661,7 @@ namespace Infragistics.WebUI.WebSchedule
 				wl();
 				outdent();
 			}
-			iwl("");
+			iwl("</td></tr>");
 		}
 
 		// *****************************************************************************************
@@ -725,7 +726,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 			w(sDay);
 
-			wl("");
+			wl("</td>");
 		}
 
 

@@ -102,11 +102,11 @@ namespace Infragistics.WebUI.WebSchedule
 				else
 					this.height -= this.height / 8;
 			}
-			iwl("");
+			iwl("<tr><td>");
 			indent();
 			DrawCalendar(output);
 			outdent();
-			iwl("");
+			iwl("</td></tr>");
             DrawFooter();
 			outdent();
 			iwl("</table>");
@@ -121,7 +121,7 @@ namespace Infragistics.WebUI.WebSchedule
 			WriteStyle(titleStyle);
 			w(">");            
 			DrawText(titleStyle, title);
-			wl("");
+			wl("</td>");
 		}
 
 		private void DrawButtons()
@@ -142,7 +142,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if (f ==0 && !showTitle && !nextPrevMonth) {
 				return;
 			}
-			iwl("");
+			iwl("<tr><td>");
 			indent();
 			iw("<table cellspacing=\"0\" cellpadding=\"");
 			w(calendar.Layout.CellPadding.ToString());
@@ -164,7 +164,7 @@ namespace Infragistics.WebUI.WebSchedule
 				w(System.Drawing.ColorTranslator.ToHtml(bg));
 				w("\"");
 			}
-			wl("");
+			wl("><tr>");
 			indent();
 			StringBuilder sb = new StringBuilder("nowrap align=\"center\"");
 			if (f == 3)
@@ -213,11 +213,11 @@ namespace Infragistics.WebUI.WebSchedule
 					w("\" align=\"middle\">");
 				}
 				w("</a>");
-                wl("");
+                wl("</td>");
 			}
 			if (f == 0)
 			{
-                iwl("");
+                iwl("<td></td>");
 			}
 			else
 			{
@@ -252,14 +252,15 @@ namespace Infragistics.WebUI.WebSchedule
 					w("\" align=\"middle\">");
 				}
 				w("</a>");
-                wl("");
+                wl("</td>");
 			}
+			iwl("</tr>");
 			if (f == 3)
 				DrawDropDown(true);
 			outdent();
             iwl("</table>");
 			outdent();
-			iwl("");
+			iwl("</td></tr>");
 		}
 
 		private void DrawDropDown(bool tr)
@@ -331,7 +332,7 @@ namespace Infragistics.WebUI.WebSchedule
                 wl("");
 				outdent();
 			}
-			w("");
+			w("</td>");
 			if (tr)
 				w("</tr>");
 			wl();
@@ -395,7 +396,7 @@ namespace Infragistics.WebUI.WebSchedule
 						selDay == i);
 				}
 				outdent();
-				iwl("");
+				iwl("</tr>");
 			}
 			iwl("</table>");
 		}
@@ -429,10 +430,10 @@ namespace Infragistics.WebUI.WebSchedule
 				w(">");
 				DateTime day = date0.AddDays(i);				
 				DrawText(dayHeaderStyle, dows[(int)day.DayOfWeek]);
-				wl("");
+				wl("</td>");
 			}
 			outdent();
-			iwl("");
+			iwl("</tr>");
 		}
 
 
@@ -487,7 +488,7 @@ namespace Infragistics.WebUI.WebSchedule
 				wl();
 				outdent();
 			}
-			iwl("");
+			iwl("</td></tr>");
 		}
 
 		private void DrawDay(int i, int day, bool other, bool weekend, bool today, bool selected)
@@ -518,7 +519,7 @@ namespace Infragistics.WebUI.WebSchedule
 			w(")\">");
 			DrawText(style, day.ToString());
 			w("</a>");
-			wl("");
+			wl("</td>");
 		}
 
 		private void WriteStyle(WebCtlStyle style)
