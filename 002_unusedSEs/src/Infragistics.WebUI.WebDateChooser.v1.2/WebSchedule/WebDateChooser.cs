@@ -816,7 +816,10 @@ namespace Infragistics.WebUI.WebSchedule {
             if (IsDownLevel) {
                 oldValue = Value;
                 Value = e.Value;
-                if (e.Cancel = OnValueChanged(Value, oldValue)) Value = oldValue;
+                if (!object.Equals(Value, oldValue)) {
+                    e.Cancel = OnValueChanged(Value, oldValue);
+                    if (e.Cancel) Value = oldValue;
+                }
                 if (AutoCloseUp) this.ShowDropDown = false;
             }
         }
@@ -879,6 +882,7 @@ namespace Infragistics.WebUI.WebSchedule {
                 Calendar.BrowserTarget = BrowserTarget.DownLevel;
                 return new RenderDownLevelDateChooser(this);
             }
+            Calendar.BrowserTarget = BrowserTarget.UpLevel;
             return new RenderUpLevelDateChooser(this);
         }
 
@@ -1201,7 +1205,7 @@ namespace Infragistics.WebUI.WebSchedule {
 
         protected override void TrackViewState() {
             base.TrackViewState();
-            if (calendar != null && calendar.layout != null)
+            if (calendar != null)
                 ((IStateManager)CalendarLayout).TrackViewState();
             if (dropdown != null && dropdown.rp != null)
                 ((IStateManager)DropDown.rp).TrackViewState();
