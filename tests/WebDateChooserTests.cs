@@ -169,6 +169,18 @@ namespace Infragistics.WebUI.Tests
 		}
 
 		[Fact]
+		public void ExpandEffectsShadowColorResetsToItsDefaultAndIsNotSavedThere()
+		{
+			ExpandEffects effects = new ExpandEffects();
+			PropertyDescriptor shadowColor = TypeDescriptor.GetProperties(effects)["ShadowColor"];
+			Assert.False(shadowColor.ShouldSerializeValue(effects));
+			effects.ShadowColor = Color.Red;
+			Assert.True(shadowColor.ShouldSerializeValue(effects));
+			shadowColor.ResetValue(effects);
+			Assert.Equal(Color.LightGray, effects.ShadowColor);
+		}
+
+		[Fact]
 		public void ClientSideEventsKeepOnlyWhatIsSetAfterTracking()
 		{
 			ClientSideEvents events = new ClientSideEvents();

@@ -368,7 +368,7 @@ namespace Infragistics.WebUI.WebDropDown {
 			set { ViewState["Opacity"] = value; }
 		}
 
-		[DefaultValue(""), NotifyParentProperty(true)]
+		[DefaultValue(typeof(Color), "LightGray"), NotifyParentProperty(true)]
 		public Color ShadowColor {
 			get { Object _obj = ViewState["ShadowColor"]; return _obj == null ? Color.LightGray : (Color) _obj; }
 			set { ViewState["ShadowColor"] = value; }
