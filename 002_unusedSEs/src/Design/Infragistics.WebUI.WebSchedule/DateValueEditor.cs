@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
-
 namespace Infragistics.WebUI.Design
 {
 	/// <summary>

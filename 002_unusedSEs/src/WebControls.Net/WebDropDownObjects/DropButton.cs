@@ -261,16 +261,14 @@ namespace Infragistics.WebUI.WebDropDown
 
 			if ( _viewState != null )
 				((IStateManager)_viewState).TrackViewState();
-			{
-                if ( style != null )
-                    (Style as IStateManager).TrackViewState();
 
-                if (hoverStyle != null)
-                {
-                    (hoverStyle as IStateManager).TrackViewState();
-                }
+            if ( style != null )
+                (Style as IStateManager).TrackViewState();
 
-			}
+            if (hoverStyle != null)
+            {
+                (hoverStyle as IStateManager).TrackViewState();
+            }
 		}
 		#endregion		
 	}

@@ -2506,7 +2506,7 @@ namespace Infragistics.WebUI.WebSchedule
 		{
 			isTrackingViewState = true;
 			if ( viewState != null  )
-			((IStateManager)viewState).TrackViewState();
+				((IStateManager)viewState).TrackViewState();
 
 			if ( calendarStyle != null ) ((IStateManager)calendarStyle).TrackViewState();
 			if ( dayHeaderStyle != null ) ((IStateManager)DayHeaderStyle).TrackViewState(); //HEADERSTYLE
