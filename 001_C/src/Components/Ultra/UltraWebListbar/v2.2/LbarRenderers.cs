@@ -68,11 +68,12 @@ namespace Infragistics.WebUI.UltraWebListbar
 		}
 
 		// The client state XML that LoadPostData reads: url-encoded as a whole and each attribute again.
+		// SelectedIndex only while the selected item's group is open: its setter opens the item's group.
 		protected override string HiddenValue()
 		{
 			string state = "<UltraWebListbar";
 			Item item = rp.SelectedItem;
-			if (item != null && item.Index >= 0)
+			if (item != null && item.Index >= 0 && item.ownerItems.ownerGroup.Index == lbar.SelectedGroup)
 				state += " SelectedIndex=\"" + HttpUtility.UrlEncode(item.ownerItems.ownerGroup.Index + "i" + item.Index) + "\"";
 			string order = "";
 			foreach (Group group in rp.Groups)
