@@ -1,3 +1,4 @@
+using System.Text;
 using System.Web;
 
 namespace Infragistics.WebUI.UltraWebListbar
@@ -71,15 +72,26 @@ namespace Infragistics.WebUI.UltraWebListbar
 		// SelectedIndex only while the selected item's group is open: its setter opens the item's group.
 		protected override string HiddenValue()
 		{
-			string state = "<UltraWebListbar";
+			StringBuilder state = new StringBuilder("<UltraWebListbar");
 			Item item = rp.SelectedItem;
 			if (item != null && item.Index >= 0 && item.ownerItems.ownerGroup.Index == lbar.SelectedGroup)
-				state += " SelectedIndex=\"" + HttpUtility.UrlEncode(item.ownerItems.ownerGroup.Index + "i" + item.Index) + "\"";
-			string order = "";
+				state.Append(" SelectedIndex=\"").Append(HttpUtility.UrlEncode(item.ownerItems.ownerGroup.Index + "i" + item.Index)).Append("\"");
+			state.Append(" GroupOrder=\"").Append(HttpUtility.UrlEncode(GroupOrder())).Append("\"");
+			state.Append(" />");
+			return HttpUtility.HtmlEncode(HttpUtility.UrlEncode(state.ToString()));
+		}
+
+		// The groups' VisibleIndex values in collection order, separated by 'i'.
+		private string GroupOrder()
+		{
+			StringBuilder order = new StringBuilder();
 			foreach (Group group in rp.Groups)
-				order += (order.Length > 0 ? "i" : "") + group.VisibleIndex;
-			state += " GroupOrder=\"" + HttpUtility.UrlEncode(order) + "\" />";
-			return HttpUtility.HtmlEncode(HttpUtility.UrlEncode(state));
+			{
+				if (order.Length > 0)
+					order.Append('i');
+				order.Append(group.VisibleIndex);
+			}
+			return order.ToString();
 		}
 	}
 
