@@ -118,6 +118,10 @@ namespace Infragistics.WebUI.Tests
 			Item sent = group.Items.Add("Sent", "s");
 			sent.SelectedImage = "sel.gif";
 			group.Items[0].DefaultStyle.BackColor = Color.Yellow;
+			// styles still empty when tracking began
+			group.Items[0].HoverStyle.ForeColor = Color.Blue;
+			group.GroupStyle.ForeColor = Color.Green;
+			group.HeaderAppearance.ExpandedAppearance.Style.ForeColor = Color.Orange;
 
 			// Groups saves each group, and loads each saved state into a new Group
 			object state = ((System.Collections.ArrayList)((IStateManager)groups).SaveViewState())[0];
@@ -134,6 +138,9 @@ namespace Infragistics.WebUI.Tests
 			Assert.Equal(Color.Yellow, loaded.Items[0].DefaultStyle.BackColor);
 			Assert.Equal("s", loaded.Items[1].Key);
 			Assert.Equal("sel.gif", loaded.Items[1].SelectedImage);
+			Assert.Equal(Color.Blue, loaded.Items[0].HoverStyle.ForeColor);
+			Assert.Equal(Color.Green, loaded.GroupStyle.ForeColor);
+			Assert.Equal(Color.Orange, loaded.HeaderAppearance.ExpandedAppearance.Style.ForeColor);
 			Assert.Same(loaded, loaded.Items[1].ownerItems.ownerGroup);
 		}
 

@@ -266,15 +266,15 @@ namespace Infragistics.WebUI.UltraWebListbar
 			{
 				((IStateManager)this._viewState).TrackViewState();
 			}
-			if (this.HasExpandedStyle())
+			if (this.ExpandedAppearance != null)
 			{
 				((IStateManager)this.ExpandedAppearance).TrackViewState();
 			}
-			if (this.HasCollapsedStyle())
+			if (this.CollapsedAppearance != null)
 			{
 				((IStateManager)this.CollapsedAppearance).TrackViewState();
 			}
-			if (this.HasHoverStyle())
+			if (this.HoverAppearance != null)
 			{
 				((IStateManager)this.HoverAppearance).TrackViewState();
 			}

@@ -286,7 +286,7 @@ namespace Infragistics.WebUI.UltraWebListbar {
 			{
 				((IStateManager)this._viewState).TrackViewState();
 			}
-			if (this.HasStyle())
+			if (this.Style != null)
 			{
 				((IStateManager)this.Style).TrackViewState();
 			}

@@ -239,7 +239,7 @@ namespace Infragistics.WebUI.UltraWebListbar
         {
             get
             {
-                return "Item_" + this.ownerItems.index(this);
+                return "Item_" + this.Index;
             }
         }
 
@@ -454,15 +454,15 @@ namespace Infragistics.WebUI.UltraWebListbar
             {
                 ((IStateManager)_viewState).TrackViewState();
             }
-            if (HasHoverStyle())
+            if (HoverStyle != null)
 			{
                 ((IStateManager)HoverStyle).TrackViewState();					
 			}
-            if (HasSelectedStyle())
+            if (SelectedStyle != null)
 			{
                 ((IStateManager)SelectedStyle).TrackViewState();					
 			}
-            if (HasDefaultStyle())
+            if (DefaultStyle != null)
 			{
                 ((IStateManager)DefaultStyle).TrackViewState();					
 			}

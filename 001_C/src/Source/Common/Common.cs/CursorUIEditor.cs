@@ -33,7 +33,9 @@ namespace Infragistics.WebUI.UltraWebListbar{
 				if (edSvc!=null) {
 					ListBox lb = CreateListBox(context, value);
 					edSvc.DropDownControl(lb);
-					value = lb.SelectedItem;
+					if (lb.SelectedItem != null)
+						value = lb.SelectedItem;
+					lb.Dispose();
 				}
 			}
 			return value;
@@ -48,6 +50,7 @@ namespace Infragistics.WebUI.UltraWebListbar{
 			listBox.Items.Add("text");
 			listBox.Items.Add("wait");
 			listBox.Items.Add("help");
+			listBox.SelectedItem = value;
 		}
 
 		[ComVisible(false)]

@@ -516,7 +516,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		{
 			get
 			{
-				return "Group_" + ownerGroups.index(this);
+				return "Group_" + Index;
 			}
 		}
 
@@ -647,6 +647,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 				if (headerAppearance == null) 
 				{
 					headerAppearance = new HeaderAppearance();
+					if (IsTrackingViewState)
+						((IStateManager)headerAppearance).TrackViewState();
 				}
 				return headerAppearance;
 			}
@@ -1185,31 +1187,31 @@ namespace Infragistics.WebUI.UltraWebListbar
 			{
 				((IStateManager)_viewState).TrackViewState();
 			}
-			if (HasButtonHoverStyle()) 
+			if (ButtonHoverStyle != null) 
 			{
 				((IStateManager)ButtonHoverStyle).TrackViewState();
 			}
-			if (HasButtonSelectedStyle()) 
+			if (ButtonSelectedStyle != null) 
 			{
 				((IStateManager)ButtonSelectedStyle).TrackViewState();
 			}
-			if (HasButtonStyle()) 
+			if (ButtonStyle != null) 
 			{
 				((IStateManager)ButtonStyle).TrackViewState();
 			}
-			if (HasDefaultItemHoverStyle()) 
+			if (DefaultItemHoverStyle != null) 
 			{
 				((IStateManager)DefaultItemHoverStyle).TrackViewState();
 			}
-			if (HasDefaultItemSelectedStyle()) 
+			if (DefaultItemSelectedStyle != null) 
 			{
 				((IStateManager)DefaultItemSelectedStyle).TrackViewState();
 			}
-			if (HasDefaultItemStyle()) 
+			if (DefaultItemStyle != null) 
 			{
 				((IStateManager)DefaultItemStyle).TrackViewState();
 			}
-			if (HasGroupStyle()) 
+			if (GroupStyle != null) 
 			{
 				((IStateManager)GroupStyle).TrackViewState();
 			}
@@ -1217,7 +1219,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 			{
 				((IStateManager)Items).TrackViewState();
 			}
-			if (HasHeaderAppearance()) 
+			if (headerAppearance != null) 
 			{
 				((IStateManager)HeaderAppearance).TrackViewState();
 			}
@@ -1261,7 +1263,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		object ICustomTypeDescriptor.GetEditor(Type type)
 		{
-			return TypeDescriptor.GetEditor(this,typeof(System.Drawing.Design.UITypeEditor),true);
+			return TypeDescriptor.GetEditor(this,type,true);
 		}
 
 		EventDescriptorCollection ICustomTypeDescriptor.GetEvents()

@@ -78,6 +78,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 		private Item	postChangeSelectedItemObject	= null;
 		private PostChange postChangeSelectedItem		= PostChange.None;
 
+		// The properties that the client state sets on postback: the selection, the group order and the groups' expansion.
+		private static readonly string[] clientStateProperties = {"SelectedGroup", "SelectedIndex", "GroupOrder", "Expanded"};
+
 		/// <summary>
 		/// Internal member varibale.
 		/// </summary>
@@ -1393,6 +1396,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 					catch (FormatException)
 					{
 					}
+					catch (OverflowException)
+					{
+					}
 				}
 			}
 		}
@@ -1430,6 +1436,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 				catch (FormatException)
 				{
 				}
+				catch (OverflowException)
+				{
+				}
 
 				try
 				{
@@ -1439,6 +1448,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 				{
 				}
 				catch (FormatException)
+				{
+				}
+				catch (OverflowException)
 				{
 				}
 				
@@ -1528,6 +1540,10 @@ namespace Infragistics.WebUI.UltraWebListbar
 						{
 							i = -1;
 						}
+						catch (OverflowException)
+						{
+							i = -1;
+						}
 					}
 					if (i < 0 || i >= ((IList)obj).Count)
 						continue;
@@ -1541,7 +1557,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				foreach (XmlAttribute attr in node.Attributes)
 				{
 					PropertyDescriptor prop = TypeDescriptor.GetProperties(obj).Find(attr.Name, false);
-					if (prop != null)
+					if (prop != null && Array.IndexOf(clientStateProperties, prop.Name) >= 0)
 					{
 						object objectValue = HttpUtility.UrlDecode(attr.Value);
 						if (prop.Converter.CanConvertFrom(typeof(string)))
@@ -1798,12 +1814,11 @@ namespace Infragistics.WebUI.UltraWebListbar
 					this.Page.Site != null &&
 					this.Page.Site.DesignMode))
 				{					
-					return new RenderUpLevelListbar(rp);
+					return GetUpLevelRenderer();
 				}
 
 				string browser = this.Page.Request.Browser.Browser;
-				string version = this.Page.Request.Browser.Version;
-				int intVer = Convert.ToInt32(version.Substring(0,1));
+				int intVer = this.Page.Request.Browser.MajorVersion;
 				if (browser == "IE" || browser == "Netscape")
 				{
 					rp.Browser = browser;
