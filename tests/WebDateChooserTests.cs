@@ -58,6 +58,11 @@ namespace Infragistics.WebUI.Tests
 			Assert.Equal("a b", target.Text);
 			Assert.Equal(3, target.Count);
 			Assert.Equal("x,y", target.Tag);
+
+			Target limited = new Target();
+			ClientStateXmlParser.ProcessXmlData(new Panel(), Node("<S Text=\"a\" Count=\"3\"/>"), limited, false, new string[] { "Count" });
+			Assert.Null(limited.Text);
+			Assert.Equal(3, limited.Count);
 		}
 
 		[Fact]

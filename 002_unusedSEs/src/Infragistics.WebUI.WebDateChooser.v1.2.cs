@@ -278,8 +278,8 @@ namespace Infragistics.WebUI.WebDropDown {
 			}
 			String br = Page.Request.Browser.Browser;
 			String ver = Page.Request.Browser.Version;
-			int major = Convert.ToInt32(ver.Substring(0,1));
-			int minor = Convert.ToInt32(ver.Substring(2,1));
+			int major = Page.Request.Browser.MajorVersion;
+			double minor = Page.Request.Browser.MinorVersion;
 			if (br == "IE") {
 				if (major >= 4) {
 					renderer = new RenderDHTMLCombo(rp);

@@ -63,14 +63,14 @@ namespace Infragistics.WebUI.WebSchedule
 			// Always have at least a 22px high component.
 			if( this.dateChooser.Attributes.CssStyle != null )
 			{
-				foreach (string k in this.dateChooser.Attributes.CssStyle.Keys)
+				foreach (string k in new System.Collections.ArrayList(this.dateChooser.Attributes.CssStyle.Keys))
 				{
 					if (k.ToLower(CultureInfo.InvariantCulture) == "height")
 					{
 						int h = (int)Unit.Parse(this.dateChooser.Attributes.CssStyle[k]).Value;
 						if (h < 22)
 						{
-							this.dateChooser.Attributes[k] = "22px";
+							this.dateChooser.Attributes.CssStyle[k] = "22px";
 						}
 					}
 					w(k + ":" + this.dateChooser.Attributes.CssStyle[k] + ";");

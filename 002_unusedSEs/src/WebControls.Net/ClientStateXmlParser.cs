@@ -36,6 +36,19 @@ namespace Infragistics.WebUI.WebSchedule.Util
 		/// <param name="ignoreCase">Whether property names are matched ignoring case.</param>
 		public static void ProcessXmlData(WebControl control, XmlNode node, object currentObj, bool ignoreCase)
 		{
+			ProcessXmlData(control,node,currentObj,ignoreCase,null);
+		}
+
+		/// <summary>
+		/// Applies the XML client state to the given object, setting only the named properties.
+		/// </summary>
+		/// <param name="control">Control that owns the object.</param>
+		/// <param name="node">XML node holding the state.</param>
+		/// <param name="currentObj">Object that receives the state.</param>
+		/// <param name="ignoreCase">Whether property names are matched ignoring case.</param>
+		/// <param name="properties">Names of the properties that the client state may set, or null for any.</param>
+		public static void ProcessXmlData(WebControl control, XmlNode node, object currentObj, bool ignoreCase, string[] properties)
+		{
 			if ( node == null || currentObj == null) return;
 
 			object newValue = null;
@@ -73,7 +86,7 @@ namespace Infragistics.WebUI.WebSchedule.Util
 				{
 					PropertyDescriptor p = TypeDescriptor.GetProperties(currentObj).Find(att.Name,ignoreCase);
 
-					if(p!=null)
+					if(p!=null && (properties == null || Array.IndexOf(properties, p.Name) >= 0))
 					{
 						newValue = HttpUtility.UrlDecode(att.Value);
 						
@@ -107,7 +120,7 @@ namespace Infragistics.WebUI.WebSchedule.Util
 					PropertyDescriptor p = TypeDescriptor.GetProperties(currentObj).Find(child.Name,ignoreCase);
 				
 					if (p != null)
-						ClientStateXmlParser.ProcessXmlData(control,child, p.GetValue(currentObj), ignoreCase);
+						ClientStateXmlParser.ProcessXmlData(control,child, p.GetValue(currentObj), ignoreCase, properties);
 				}
 			
 			}

@@ -116,7 +116,7 @@ namespace Infragistics.WebUI.WebSchedule
 			builder.Append("\tthis.oldShowFunction=this.setDropDownVisible;\n");
 			builder.Append("\tthis.setDropDownVisible=function(show,setFocus){\n");
 			builder.Append("\t\tif(this.Calendar!=null&&show)this.Calendar.setSelectedDate(this.getValue());\n");
-			builder.Append("\t\tthis.oldShowFunction(show,setFocus,this.Calendar.element);\n");
+			builder.Append("\t\tthis.oldShowFunction(show,setFocus,this.Calendar!=null?this.Calendar.element:null);\n");
 			builder.Append("\t}\n");
 			builder.Append("\tthis.onDateSelected=function(cal,date){\n");
 			builder.Append("\t\tthis.setValue(date,true);\n");
@@ -184,7 +184,7 @@ namespace Infragistics.WebUI.WebSchedule
 			builder.Append("\nigdrp_" + rp.Name + "_Props[13]=");
 			builder.Append(RenderStringArray(WebSchedule.Util.DateUtil.ConvertDateToStringArray(dateChooser.MaxDate)) + ";\n");
 
-			builder.AppendFormat("\nigdrp_" + rp.Name + "_Props[14]=\"{0}\";\n", dateChooser.NullDateLabel);
+			builder.AppendFormat("\nigdrp_" + rp.Name + "_Props[14]=\"{0}\";\n", HttpUtility.JavaScriptStringEncode(dateChooser.NullDateLabel));
 			builder.AppendFormat("\nigdrp_" + rp.Name + "_Props[15]=\"{0}\";\n", ((int)(dateChooser.Format)).ToString());
 			builder.AppendFormat("\nigdrp_" + rp.Name + "_Props[16]=\"{0}\";\n", dateChooser.AllowNull.ToString().ToLower());
 
@@ -324,7 +324,7 @@ namespace Infragistics.WebUI.WebSchedule
 			// find the css style keys 
 			if( dateChooser.Attributes.CssStyle != null )
 			{
-				foreach( string key in dateChooser.Attributes.CssStyle.Keys )
+				foreach( string key in new System.Collections.ArrayList(dateChooser.Attributes.CssStyle.Keys) )
 				{
 					if(key.ToLower(CultureInfo.InvariantCulture) == "height")
 					{
@@ -332,7 +332,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 						if(val<22)
 						{
-							dateChooser.Attributes[key] = "22px";
+							dateChooser.Attributes.CssStyle[key] = "22px";
 						}
 					}
 

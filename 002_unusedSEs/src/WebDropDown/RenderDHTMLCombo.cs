@@ -152,11 +152,11 @@ namespace Infragistics.WebUI.WebDropDown {
 								
 			w(" style='" + this.writeStyles(rp.Style) );
 			if ( rp.combo.Attributes.CssStyle != null ) {				
-				foreach(string key in rp.combo.Attributes.CssStyle.Keys) {
+				foreach(string key in new System.Collections.ArrayList(rp.combo.Attributes.CssStyle.Keys)) {
 					if (key.ToLower(CultureInfo.InvariantCulture) == "height") {
-						int test = int.Parse(rp.combo.Attributes[key]);
+						int test = (int)Unit.Parse(rp.combo.Attributes.CssStyle[key]).Value;
 						if ( test < 22 ) {
-							rp.combo.Attributes[key] = "22px";
+							rp.combo.Attributes.CssStyle[key] = "22px";
 						}
 					}
 					w(key + ":" + rp.combo.Attributes.CssStyle[key] + ";");

@@ -252,7 +252,7 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 			object[] arr = null;
 			if (savedState != null) {
 				arr = (object[])savedState;
-				if ( arr.Length != 6 ) {
+				if ( arr.Length != 7 ) {
 					throw new ArgumentException("Invalid view state");
 				}
 				((IStateManager)this.ViewState).LoadViewState( arr[0]);
@@ -261,6 +261,7 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 				((IStateManager)this.PanelStyle).LoadViewState( arr[3] );
 				((IStateManager)this.EditStyle).LoadViewState( arr[4] );
 				((IStateManager)this.DropButton).LoadViewState( arr[5] );
+				((IStateManager)this.Style).LoadViewState( arr[6] );
 			}
 		}
 
@@ -272,14 +273,16 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 			object panelStyleViewState = ((IStateManager)this.PanelStyle).SaveViewState();
 			object editStyleViewState = ((IStateManager)this.EditStyle).SaveViewState();
 			object dropButtonState = ((IStateManager)this.DropButton).SaveViewState();
-			if ( expandEffectsState != null || baseState != null || clientSideEvents != null || editStyleViewState != null || panelStyleViewState != null || dropButtonState != null) {
-				object[] allStates = new object[6];
+			object styleViewState = ((IStateManager)this.Style).SaveViewState();
+			if ( expandEffectsState != null || baseState != null || clientSideEvents != null || editStyleViewState != null || panelStyleViewState != null || dropButtonState != null || styleViewState != null) {
+				object[] allStates = new object[7];
 				allStates[0] = baseState;
 				allStates[1] = expandEffectsState;
 				allStates[2] = clientSideEvents;
 				allStates[3] = panelStyleViewState;
 				allStates[4] = editStyleViewState;
 				allStates[5] = dropButtonState;
+				allStates[6] = styleViewState;
 				return allStates;
 			} else {
 				return null;
@@ -303,6 +306,9 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 			}
 			if (this.dropButton != null) {
 				((IStateManager)this.dropButton).TrackViewState();
+			}
+			if (this.style != null) {
+				((IStateManager)this.style).TrackViewState();
 			}
 		}
 

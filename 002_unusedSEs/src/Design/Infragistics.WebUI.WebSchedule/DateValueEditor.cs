@@ -57,6 +57,7 @@ namespace Infragistics.WebUI.Design
 			}
 
 			MonthCalendar mc = new MonthCalendar();
+			selectedDate = DateTime.MinValue;
 
 			if (value != null && value is DateTime)
 			{
@@ -66,6 +67,7 @@ namespace Infragistics.WebUI.Design
 			edSvc = provider.GetService(typeof(IWindowsFormsEditorService)) as IWindowsFormsEditorService;	
 			if (edSvc == null)
 			{
+				mc.Dispose();
 				return value;
 			}
 
@@ -73,13 +75,12 @@ namespace Infragistics.WebUI.Design
 			mc.MaxSelectionCount = 1;
 
 			edSvc.DropDownControl(mc);
-
-			
+			mc.Dispose();
 
 			if (selectedDate != DateTime.MinValue)
 				return selectedDate;
 
-			return DBNull.Value;
+			return value;
 		}
 
 		private void DateSelected(object sender, DateRangeEventArgs e)

@@ -236,7 +236,7 @@ namespace Infragistics.WebUI.WebSchedule {
         }
 
         protected override System.Web.UI.WebControls.Style CreateControlStyle() {
-            System.Web.UI.WebControls.Style s = new System.Web.UI.WebControls.Style();
+            System.Web.UI.WebControls.Style s = new System.Web.UI.WebControls.Style(ViewState);
             s.BorderStyle = BorderStyle.Inset;
             s.BorderWidth = Unit.Pixel(1);
             return s;
@@ -984,17 +984,15 @@ namespace Infragistics.WebUI.WebSchedule {
                         try {
                             if (node.Attributes["MinDate"] != null) {
                                 postValue = HttpUtility.UrlDecode(node.Attributes["MinDate"].Value);
-                                oldValue = this.MinDate;
+                                DateTime oldLimit = this.MinDate;
                                 string[] parts = postValue.ToString().Trim().Split((char)',');
                                 if (parts == null || (parts.Length == 1 && (parts[0].ToLower().Trim().Equals("null") || parts[0].ToLower().Trim().Length == 0))) {
-                                    if (!oldValue.Equals(DateTime.MinValue)) {
-                                        isDirty = true;
+                                    if (!oldLimit.Equals(DateTime.MinValue)) {
                                         this.MinDate = DateTime.MinValue;
                                     }
                                 } else if (parts.Length >= 3) {
                                     DateTime newValue = new DateTime(Convert.ToInt32(parts[0]), Convert.ToInt32(parts[1]), Convert.ToInt32(parts[2]));
-                                    if (!newValue.Equals(oldValue)) {
-                                        isDirty = true;
+                                    if (!newValue.Equals(oldLimit)) {
                                         this.MinDate = newValue;
                                     }
                                 }
@@ -1002,17 +1000,15 @@ namespace Infragistics.WebUI.WebSchedule {
                             }
                             if (node.Attributes["MaxDate"] != null) {
                                 postValue = HttpUtility.UrlDecode(node.Attributes["MaxDate"].Value);
-                                oldValue = this.MaxDate;
+                                DateTime oldLimit = this.MaxDate;
                                 string[] parts = postValue.ToString().Trim().Split((char)',');
                                 if (parts == null || (parts.Length == 1 && (parts[0].ToLower().Trim().Equals("null") || parts[0].ToLower().Trim().Length == 0))) {
-                                    if (!oldValue.Equals(DateTime.MaxValue)) {
-                                        isDirty = true;
-                                        this.MaxDate = DateTime.MaxValue;
+                                    if (!oldLimit.Equals(maxDateDef)) {
+                                        this.MaxDate = maxDateDef;
                                     }
                                 } else if (parts.Length >= 3) {
                                     DateTime newValue = new DateTime(Convert.ToInt32(parts[0]), Convert.ToInt32(parts[1]), Convert.ToInt32(parts[2]));
-                                    if (!newValue.Equals(oldValue)) {
-                                        isDirty = true;
+                                    if (!newValue.Equals(oldLimit)) {
                                         this.MaxDate = newValue;
                                     }
                                 }
@@ -1037,7 +1033,7 @@ namespace Infragistics.WebUI.WebSchedule {
                                 node.Attributes.Remove(node.Attributes["Value"]);
                             }
 
-                            ClientStateXmlParser.ProcessXmlData(this, node, this);
+                            ClientStateXmlParser.ProcessXmlData(this, node, this, false, new string[] { "NullDateLabel" });
 
                         } catch (Exception) {
                         }
@@ -1196,7 +1192,7 @@ namespace Infragistics.WebUI.WebSchedule {
         [Browsable(false)]
         public virtual bool OnValueChanged(object newVal, object oldValue) {
             if (ValueChanged != null) {
-                WebDateChooserEventArgs e = new WebDateChooserEventArgs("", newVal, oldValue);
+                WebDateChooserEventArgs e = new WebDateChooserEventArgs(Text, newVal, oldValue);
                 ValueChanged(this, e);
                 return e.Cancel;
             }

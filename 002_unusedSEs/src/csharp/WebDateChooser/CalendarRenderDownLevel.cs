@@ -369,9 +369,9 @@ namespace Infragistics.WebUI.WebSchedule
 			{
 				Unit dh = dayStyle.Height;
 				if (!dh.IsEmpty)
-					dayHeight = dayStyle.Height.ToString();
+					dayHeight = dayStyle.Height.ToString(CultureInfo.InvariantCulture);
 				else if (height > 6)
-					dayHeight = new Unit(height/6, this.calendar.height.Type).ToString();
+					dayHeight = new Unit(height/6, this.calendar.height.Type).ToString(CultureInfo.InvariantCulture);
                 if (dayHeight.Length > 0)
                     dayHeight = " height=\"" + dayHeight + "\"";
 			}

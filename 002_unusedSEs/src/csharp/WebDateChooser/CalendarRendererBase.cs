@@ -210,7 +210,7 @@ namespace Infragistics.WebUI.WebSchedule
 
         internal string Fix(string s)
         {
-            return s.Replace(">", "&gt").Replace("<", "&lt");
+            return s.Replace("&", "&amp;").Replace(">", "&gt;").Replace("<", "&lt;");
         }
 
 		internal void RenderField()

@@ -911,7 +911,7 @@ namespace Infragistics.WebUI.WebSchedule
 					nameNode = nameNode.NextSibling)
 		            if ( "CALENDAR".Equals( nameNode.Name ) )
                     {
-						ClientStateXmlParser.ProcessXmlData(this,nameNode,this, true);
+						ClientStateXmlParser.ProcessXmlData(this,nameNode,this, true, new string[]{"PostData"});
                         break;
                     }
 			}

@@ -2292,7 +2292,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if ( CellSpacing != CellSpacingDef ) return true;
 			if ( NextMonthText != NextMonthTextDef ) return true;
 			if ( PrevMonthText != PrevMonthTextDef ) return true;
-			if ( FooterFormat != FooterFormatDef ) return true;
+			if ( FooterFormat != FooterFormatDefault ) return true;
 			if ( NextMonthImageUrl.Length > 0 ) return true;
 			if ( PrevMonthImageUrl.Length > 0 ) return true;
 			if ( DayNameFormat != DayNameFormat.Short ) return true;
@@ -2345,9 +2345,8 @@ namespace Infragistics.WebUI.WebSchedule
 
 		private void Reset( bool all )
 		{
-			if ( viewState == null ) return;
-			if ( all ) viewState.Clear();
-			else for ( char c = CellPaddingID[0]; c <= ShowTitleID[0]; c++ )
+			if ( all && viewState != null ) viewState.Clear();
+			else if ( viewState != null ) for ( char c = CellPaddingID[0]; c <= ShowTitleID[0]; c++ )
 			{
 				string key = c.ToString();
 				if ( viewState[key] != null ) viewState.Remove( key );
