@@ -23,6 +23,17 @@ namespace Infragistics.WebUI.Tests
 		{
 			base.FrameworkInitialize();
 			NameValueCollection query = Request.QueryString;
+			if (query["ie"] != null)
+			{
+				// an IE of that version, which Mono's browser detection does not know
+				HttpBrowserCapabilities browser = new HttpBrowserCapabilities();
+				browser.Capabilities = new System.Collections.Hashtable();
+				browser.Capabilities["browser"] = "IE";
+				browser.Capabilities["version"] = query["ie"];
+				browser.Capabilities["majorversion"] = query["ie"].Split('.')[0];
+				browser.Capabilities["minorversion"] = "." + query["ie"].Split('.')[1];
+				Request.Browser = browser;
+			}
 			HtmlForm form = new HtmlForm();
 			form.ID = "form1";
 			Controls.Add(form);

@@ -66,6 +66,15 @@ namespace Infragistics.WebUI.Tests
 		}
 
 		[Fact]
+		public void UnderAutoATwoDigitIEGetsTheUpLevelRendering()
+		{
+			string tabs = FirstTabs(new UltraWebTabBrowser("ie=10.0").Html);
+
+			Assert.Contains("igtab_initTab(\"Tabs\"", tabs);
+			Assert.Contains("onclick=\"igtab_click(event,'Tabs',2)\"", tabs);
+		}
+
+		[Fact]
 		public void TabClickPostsBackSelectsTheTabAndRaisesTabClickOnce()
 		{
 			UltraWebTabBrowser browser = new UltraWebTabBrowser("");
@@ -136,6 +145,10 @@ namespace Infragistics.WebUI.Tests
 			Assert.Null(tabs.GetTab(3));
 			Assert.Equal(2, tabs.IndexOf(b));
 			Assert.Null(tabs[4]);
+			TabItem[] copy = new TabItem[5];
+			tabs.CopyTo(copy, 1);
+			Assert.Equal(new TabItem[] { null, a, separator, b, c }, copy);
+
 			tabs.Remove(a);
 			Assert.Same(b, tabs.GetTab(0));
 			Assert.Same(separator, tabs[0]);

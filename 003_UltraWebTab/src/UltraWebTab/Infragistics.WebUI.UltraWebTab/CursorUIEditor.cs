@@ -52,6 +52,7 @@ namespace Infragistics.WebUI.UltraWebTab {
                     // Get the value from the list box...
                     if (lb.SelectedItem != null)
                         value = lb.SelectedItem;
+                    lb.Dispose();
                 }
             }
 

@@ -83,10 +83,11 @@ namespace Infragistics.WebUI.UltraWebTab {
 
         internal static Tabs Demo() {
             if (demo == null) {
-                demo = new Tabs();
-                demo.Add(new Tab("DemoTab1"));
-                demo.Add(new Tab("DemoTab2"));
-                demo.Add(new Tab("DemoTab3"));
+                Tabs tabs = new Tabs();
+                tabs.Add(new Tab("DemoTab1"));
+                tabs.Add(new Tab("DemoTab2"));
+                tabs.Add(new Tab("DemoTab3"));
+                demo = tabs;
             }
             return demo;
         }

@@ -42,6 +42,7 @@ namespace Infragistics.WebUI.UltraWebTab
 					fd.Filter = SR.GetString("UltraWebTab_FilePathEditor_Filter");
 					string curDir = Directory.GetCurrentDirectory();
 					fd.InitialDirectory = curDir;
+					fd.RestoreDirectory = true;
 
 					if(fd.ShowDialog() == DialogResult.OK)
 					{
@@ -71,6 +72,7 @@ namespace Infragistics.WebUI.UltraWebTab
 										fileName = fd.FileName;
 										fileName = fileName.Replace("\\","/");
 										value = fileName;
+										fd.Dispose();
 										return (value);
 									}
 								}
@@ -83,6 +85,7 @@ namespace Infragistics.WebUI.UltraWebTab
 						}
 					}
 					Directory.SetCurrentDirectory(curDir);
+					fd.Dispose();
 				}
 			}
 			return(value);

@@ -687,8 +687,8 @@ namespace Infragistics.WebUI.UltraWebTab
 					try
 					{
 						MaybePostBack = page.Request.Browser.Version;
-						version = Convert.ToInt32(MaybePostBack.Substring(0,1));
-						minor_version = Convert.ToInt32(MaybePostBack.Substring(2,1));
+						version = page.Request.Browser.MajorVersion;
+						minor_version = Convert.ToInt32(MaybePostBack.Substring(MaybePostBack.IndexOf('.') + 1, 1));
 					}
 					catch {}
 

@@ -78,7 +78,7 @@ namespace Infragistics.WebUI.UltraWebTab
         /// <returns>The Infragistics.WebUI.UltraWebTab.Tab object inserted in the collection.</returns> 
 		public TabItem Insert(int index, TabItem tabItem)
 		{
-			if (index >= this.Count || index < 0)
+			if (index > this.Count || index < 0)
 				return null;
 
 			List.Insert (index, tabItem);
@@ -97,9 +97,9 @@ namespace Infragistics.WebUI.UltraWebTab
         /// <summary>
         /// Copies the collection to an array, starting at a specified index.
         /// </summary>
-        /// <param name="tabs">An array of UltraWebTab.Tabs objects.</param>
+        /// <param name="tabs">An array of UltraWebTab.TabItem objects.</param>
         /// <param name="index">An System.Int32 that represents the zero-based index in the array at which copying should begin.</param>
-		public void CopyTo (Tabs[] tabs, int index)
+		public void CopyTo (TabItem[] tabs, int index)
 		{
 			List.CopyTo (tabs, index);
 		}

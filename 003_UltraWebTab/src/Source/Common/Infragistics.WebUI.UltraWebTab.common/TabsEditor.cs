@@ -45,6 +45,7 @@ namespace Infragistics.WebUI.UltraWebTab
 
                 //Show dlg
                 dlg.ShowDialog();
+                dlg.Dispose();
 
 				context.OnComponentChanged();
             }
