@@ -26,6 +26,7 @@ namespace Infragistics.WebUI.Tests
 			string[] lines = card.Render().Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
 			Assert.Equal("BEGIN:VCARD", lines[0]);
+			Assert.Equal("VERSION:2.1", lines[1]);
 			Assert.Equal("END:VCARD", lines[lines.Length - 2]);
 			Assert.Equal("", lines[lines.Length - 1]);
 			Assert.Contains("FN:Jane Doe", lines);
@@ -69,7 +70,7 @@ namespace Infragistics.WebUI.Tests
 		[Fact]
 		public void EmptyCardHasOnlyTheFixedLines()
 		{
-			Assert.Equal("BEGIN:VCARD\r\nFN: \r\nN:;;;;;\r\nTITLE:\r\nROLE:\r\nORG:\r\nTZ:\r\nEND:VCARD\r\n", new vCard().Render());
+			Assert.Equal("BEGIN:VCARD\r\nVERSION:2.1\r\nFN: \r\nN:;;;;;\r\nTITLE:\r\nROLE:\r\nORG:\r\nTZ:\r\nEND:VCARD\r\n", new vCard().Render());
 		}
 	}
 }

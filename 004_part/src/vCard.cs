@@ -175,7 +175,7 @@ namespace Utility.PIM {
 								foreach (ImageCodecInfo Codec in CodecInfo) {
 									if (Codec.MimeType == "image/jpeg") {
 										imgOrigional.Save(YourImageStream, Codec, EncodeParms);
-										resp = YourImageStream.GetBuffer();
+										resp = YourImageStream.ToArray();
 										return resp;
 									}
 								}
@@ -394,6 +394,7 @@ namespace Utility.PIM {
 			StringBuilder sb = new StringBuilder();
 
 			sb.Append("BEGIN:VCARD\r\n");
+			sb.Append("VERSION:2.1\r\n");
 			sb.Append(id.Render());
 			sb.Append(da.Render());
 			sb.Append(tc.Render());
