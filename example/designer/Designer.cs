@@ -51,7 +51,8 @@ namespace Infragistics.WebUI.Designer
 		{
 			IDesignerHost host = (IDesignerHost)Surface.GetService(typeof(IDesignerHost));
 			string name = type.Name + (host.Container.Components.Count);
-			Verbs.Controls.Clear();
+			while (Verbs.Controls.Count > 0)
+				Verbs.Controls[0].Dispose();
 			Output.Text = "";
 			try
 			{
