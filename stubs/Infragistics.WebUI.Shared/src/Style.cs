@@ -1,5 +1,5 @@
 // Stands in for the maker's shared Style (Infragistics.WebUI.Shared.Style, with its Padding/Margin
-// rectangle and Cursors), which is not part of this project. It follows 003's own Style and Rectangle.
+// rectangle and Cursors), which is not part of this project. It follows UltraWebTab's own Style and Rectangle.
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
