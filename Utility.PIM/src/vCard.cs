@@ -143,8 +143,7 @@ namespace Utility.PIM {
 						imgPhoto.Save(ms, ImageFormat.Jpeg);
 						bytes = ms.ToArray();
 					}
-					string str = Convert.ToBase64String(bytes);
-					sb.AppendFormat("PHOTO;ENCODING=BASE64;TYPE=jpg:{0}", str);
+					sb.AppendFormat("PHOTO;ENCODING=BASE64;TYPE=jpg:{0}", Convert.ToBase64String(bytes));
 					sb.Append("\r\n");
 				}
 
@@ -152,8 +151,6 @@ namespace Utility.PIM {
 			}
 			private byte[] MakeJpegByteArray(System.Drawing.Image imgOrigional,
 				long quality) {
-				byte[] resp;
-
 				try {
 
 					//Get a memory stream to store our image.
@@ -175,8 +172,7 @@ namespace Utility.PIM {
 								foreach (ImageCodecInfo Codec in CodecInfo) {
 									if (Codec.MimeType == "image/jpeg") {
 										imgOrigional.Save(YourImageStream, Codec, EncodeParms);
-										resp = YourImageStream.ToArray();
-										return resp;
+										return YourImageStream.ToArray();
 									}
 								}
 							}
