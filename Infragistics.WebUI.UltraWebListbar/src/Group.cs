@@ -1078,39 +1078,39 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 				if (myStateArray[0] != null) 
 				{
-					((IStateManager)ViewState).LoadViewState((object)myStateArray[0]);
+					((IStateManager)ViewState).LoadViewState(myStateArray[0]);
 				}
 				if (myStateArray[1] != null) 
 				{
-					((IStateManager)ButtonHoverStyle).LoadViewState((object)myStateArray[1]);
+					((IStateManager)ButtonHoverStyle).LoadViewState(myStateArray[1]);
 				}
 				if (myStateArray[2] != null) 
 				{
-					((IStateManager)ButtonSelectedStyle).LoadViewState((object)myStateArray[2]);
+					((IStateManager)ButtonSelectedStyle).LoadViewState(myStateArray[2]);
 				}
 				if (myStateArray[3] != null) 
 				{
-					((IStateManager)ButtonStyle).LoadViewState((object)myStateArray[3]);
+					((IStateManager)ButtonStyle).LoadViewState(myStateArray[3]);
 				}
 				if (myStateArray[4] != null) 
 				{
-					((IStateManager)DefaultItemHoverStyle).LoadViewState((object)myStateArray[4]);
+					((IStateManager)DefaultItemHoverStyle).LoadViewState(myStateArray[4]);
 				}
 				if (myStateArray[5] != null) 
 				{
-					((IStateManager)DefaultItemSelectedStyle).LoadViewState((object)myStateArray[5]);
+					((IStateManager)DefaultItemSelectedStyle).LoadViewState(myStateArray[5]);
 				}
 				if (myStateArray[6] != null) 
 				{
-					((IStateManager)DefaultItemStyle).LoadViewState((object)myStateArray[6]);
+					((IStateManager)DefaultItemStyle).LoadViewState(myStateArray[6]);
 				}
 				if (myStateArray[7] != null) 
 				{
-					((IStateManager)GroupStyle).LoadViewState((object)myStateArray[7]);
+					((IStateManager)GroupStyle).LoadViewState(myStateArray[7]);
 				}
 				if (myStateArray[8] != null) 
 				{
-					((IStateManager)Items).LoadViewState((object)myStateArray[8]);
+					((IStateManager)Items).LoadViewState(myStateArray[8]);
 				}				
 				if (myStateArray[9] != null) 
 				{
@@ -1122,7 +1122,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				}
 				if (myStateArray[11] != null) 
 				{
-					((IStateManager)HeaderAppearance).LoadViewState((object)myStateArray[11]);
+					((IStateManager)HeaderAppearance).LoadViewState(myStateArray[11]);
 				}
 			}
 		}
