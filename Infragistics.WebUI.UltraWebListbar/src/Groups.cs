@@ -187,22 +187,22 @@ namespace Infragistics.WebUI.UltraWebListbar
 			if ( savedState == null )
 				return;
 
-			ArrayList al = (ArrayList)savedState;			
-			int count = al.Count;
+			ArrayList states = (ArrayList)savedState;			
+			int count = states.Count;
 			if ( count > 0 )
 				this.Clear();
 			for ( int i = 0; i < count; i++ )
 			{
-				Group col = new Group();
+				Group group = new Group();
 				if ( _isTrackingViewState )
-					((IStateManager)col).TrackViewState();
+					((IStateManager)group).TrackViewState();
 
-				this.Add( col );
-				((IStateManager)col).LoadViewState( al[i] );
+				this.Add( group );
+				((IStateManager)group).LoadViewState( states[i] );
 				if ( oldGroups != null && oldGroups.Count > i && oldGroups[i] != null )
 				{
-					col.Template = ((Group)oldGroups[i]).Template;
-					col.templateGroup = ((Group)oldGroups[i]).templateGroup;
+					group.Template = ((Group)oldGroups[i]).Template;
+					group.templateGroup = ((Group)oldGroups[i]).templateGroup;
 				}
 			}
 		}
@@ -226,9 +226,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 				ArrayList states = new ArrayList(this.Count);				
 				for ( int i = 0; i < this.Count; i++ )
 				{
-					Group col = (Group)List[i];
-					col.SetDirty();
-					states.Add( ((IStateManager)col).SaveViewState() );
+					Group group = (Group)List[i];
+					group.SetDirty();
+					states.Add( ((IStateManager)group).SaveViewState() );
 				}
 
 				if ( states.Count > 0 )
