@@ -117,20 +117,17 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		public Group Add(String text)
 		{
-			Group group = Add(new Group(text));
-			return group;
+			return Add(new Group(text));
 		}
 
 		public Group Add(String text,String key)
 		{
-			Group group = Add(new Group(text,key));
-			return group;
+			return Add(new Group(text,key));
 		}
 
 		public Group Add(String text,Style style)
 		{
-			Group group = new Group(text,style);
-			return Add(group);
+			return Add(new Group(text,style));
 		}
 
 		public Group Insert(int index,String text)
@@ -140,8 +137,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		public Group Insert(int index,String text,Style style)
 		{
-			Group group = new Group(text,style);
-			return Insert(index,group);
+			return Insert(index,new Group(text,style));
 		}
 
 		public void Remove(Group group)

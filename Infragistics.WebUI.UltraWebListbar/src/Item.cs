@@ -538,8 +538,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		//Adds an item to the collection.
 		public Item Add(string text, Style style)
 		{
-			Item item = new Item(text, null, style);
-			return Add(item);
+			return Add(new Item(text, null, style));
 		}
 
 		//Inserts an item to the collection.
@@ -551,8 +550,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		//Inserts an item to the collection.
 		public Item Insert (int index, string text, Style style)
 		{
-			Item item = new Item(text, null, style);
-			return Insert(index, item);
+			return Insert(index, new Item(text, null, style));
 		}
 
 		//Removes the item 'item' from the collection.
