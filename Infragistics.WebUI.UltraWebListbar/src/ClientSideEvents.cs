@@ -364,11 +364,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 		[DebuggerStepThrough()]
 		object IStateManager.SaveViewState()
 		{
-			object baseState = null;
 			if ( null != this._viewState ) 
 			{
-				baseState = ((IStateManager) this._viewState ).SaveViewState();
-				return baseState ;
+				return ((IStateManager) this._viewState ).SaveViewState();
 			}
 			return null;
 		} 
