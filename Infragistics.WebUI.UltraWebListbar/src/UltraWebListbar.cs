@@ -1377,18 +1377,18 @@ namespace Infragistics.WebUI.UltraWebListbar
 			{
 				if (value == null || value.Length < 3)
 					return;
-				string[] CurSetChStr = value.Split(new char[]{'i'});
+				string[] visibleIndices = value.Split(new char[]{'i'});
 				int indx;
 				for (indx = 0; indx < this.Groups.Count; indx++)
 				{
-					if (indx >= CurSetChStr.Length)
+					if (indx >= visibleIndices.Length)
 						break;
-					if (CurSetChStr[indx].Length == 0)
+					if (visibleIndices[indx].Length == 0)
 						return;
 					try
 					{
 						this.Groups[indx].visibleIndex
-							= Convert.ToInt16(CurSetChStr[indx]);
+							= Convert.ToInt16(visibleIndices[indx]);
 					}
 					catch (ArgumentException)
 					{
@@ -1419,8 +1419,8 @@ namespace Infragistics.WebUI.UltraWebListbar
 			{
 				if (value == null || value.Length < 3)
 					return;
-				string[] curSetChStr = value.Split(new char[]{'i'});
-				if (curSetChStr.Length < 2)
+				string[] indices = value.Split(new char[]{'i'});
+				if (indices.Length < 2)
 					return;
 
 				int indxGroup		= -1;
@@ -1428,7 +1428,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 				try
 				{
-					indxGroup		= Convert.ToInt16(curSetChStr[0]);
+					indxGroup		= Convert.ToInt16(indices[0]);
 				}
 				catch (ArgumentException)
 				{
@@ -1442,7 +1442,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 				try
 				{
-					indxItem		= Convert.ToInt16(curSetChStr[1]);
+					indxItem		= Convert.ToInt16(indices[1]);
 				}
 				catch (ArgumentException)
 				{
