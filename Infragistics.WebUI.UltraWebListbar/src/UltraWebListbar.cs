@@ -1284,9 +1284,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 		#region GroupFromAddress
 
-		private Group GroupFromAddress(string grp)
+		private Group GroupFromAddress(string address)
 		{
-			string[] names = grp.Split(new char[]{'_'});
+			string[] names = address.Split(new char[]{'_'});
 			return Groups[Int16.Parse(names[1])];
 
 		}
@@ -1299,9 +1299,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 		}
 		#endregion
 		#region ItemFromAddress
-		private Item ItemFromAddress(string itm)
+		private Item ItemFromAddress(string address)
 		{
-			string[] names = itm.Split(new char[]{'_'});
+			string[] names = address.Split(new char[]{'_'});
 			Group grp = Groups[Int16.Parse(names[1])];
 			return grp.Items[Int16.Parse(names[3])];
 		}
