@@ -1103,13 +1103,13 @@ namespace Infragistics.WebUI.UltraWebListbar
 		private void CreateSingleChildControl(Group group)
 		{
             
-			bool useEnvironemnt = false;
+			bool userControlLoaded = false;
 			if( group.UserControlUrl != null && group.UserControlUrl.Length > 0
 				&& this.Page != null && this.rp.UltraWebListbar.Context != null )
 			{
 				group.Template = Page.LoadTemplate( group.UserControlUrl) ;
 				group.needCreateChildControl = false;
-				useEnvironemnt = true;
+				userControlLoaded = true;
 			}
 			if (group.Template != null)
 			{
@@ -1117,7 +1117,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				group.Template.InstantiateIn(temp);
 				this.Controls.Add(temp);
 				//get UserControl
-				if(useEnvironemnt && temp.Controls.Count > 0)
+				if(userControlLoaded && temp.Controls.Count > 0)
 				{
 					foreach(Control htmlControl in temp.Controls)//find usercontrol
 					{
@@ -1140,7 +1140,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 		protected override void CreateChildControls()
 		{
 			Controls.Clear();
-			bool useEnvironemnt = false;
+			bool userControlLoaded = false;
 			for (int i = 0; i < this.Groups.Count; i++)
 			{
 				if(this.Groups[i].UserControlUrl != null && this.Groups[i].UserControlUrl.Length > 0
@@ -1148,7 +1148,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				{
 					this.Groups[i].Template = Page.LoadTemplate( this.Groups[i].UserControlUrl) ;
 					this.Groups[i].needCreateChildControl = false;
-					useEnvironemnt = true;
+					userControlLoaded = true;
 				}
 				if (this.Groups[i].Template != null)
 				{
@@ -1156,7 +1156,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 					this.Groups[i].Template.InstantiateIn(temp);
 					this.Controls.Add(temp);
 					//get UserControl
-					if(useEnvironemnt && temp.Controls.Count > 0)
+					if(userControlLoaded && temp.Controls.Count > 0)
 					{
 						foreach(Control htmlControl in temp.Controls)//find usercontrol
 						{
