@@ -119,7 +119,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 				XmlDocument doc = null;
 
 				Stream manifestStream = null;
-				XmlTextReader xtw = null;
+				XmlTextReader reader = null;
 
 				try
 				{
@@ -127,11 +127,11 @@ namespace Infragistics.WebUI.UltraWebListbar
 
 					if (null == manifestStream) return null;
 
-					xtw = new XmlTextReader(manifestStream);
-					if (xtw != null)
+					reader = new XmlTextReader(manifestStream);
+					if (reader != null)
 					{
 						doc = new XmlDocument();
-						doc.Load(xtw);
+						doc.Load(reader);
 					}
 
 					this.filterDoc = doc;
@@ -140,9 +140,9 @@ namespace Infragistics.WebUI.UltraWebListbar
 				{ }
 				finally
 				{
-					if (null != xtw)
-						xtw.Close();
-					xtw = null;
+					if (null != reader)
+						reader.Close();
+					reader = null;
 
 					if (null != manifestStream)
 						manifestStream.Close();
