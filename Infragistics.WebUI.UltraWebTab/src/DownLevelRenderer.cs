@@ -16,7 +16,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		{
 			Style sepStyle = new Style();
 			sepStyle.CopyFrom(t.style);
-			if (writeStyle(rp.styleDefaultTabSeparator, 32) != "")
+			if (writeStyle(rp.styleDefaultTabSeparator, NORMAL_D) != "")
 				sepStyle.MergeWith(rp.styleDefaultTabSeparator, false); //style in sep overrides 
 
 			string text = t.Text;
@@ -29,7 +29,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			string s = (style.Width.IsEmpty) ?  "" : " width=\"" + style.Width.ToString() + "\"";
 			string cssSep = GetSepCss(t);
 			if (cssSep.Length > 0) s += " class=\"" + cssSep + "\"";
-			iwl("<td" + s + "><div style=\"" + writeStyle (sepStyle, 40) + "\">" + image + text + "</div></td>");
+			iwl("<td" + s + "><div style=\"" + writeStyle (sepStyle, NoBORDER_LINE_D) + "\">" + image + text + "</div></td>");
 		}
 		
 		// render a tab
@@ -38,10 +38,10 @@ namespace Infragistics.WebUI.UltraWebTab
 			Tab t = (Tab)tab;
 
 			Style style = new Style();
-			int flags = 34;
+			int flags = BORDER_LINE_D;
 			if (selected == index) 
 			{
-				flags = 36;
+				flags = BORDER_NoLINE_D;
 				style.CopyFrom(t.selectedStyle);
 				Merge(style, t, 2);	
 			} 
@@ -166,7 +166,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			string cls = GetCss(null, true);
 			if (cls.Length > 0) bgcolorAttribute += " class=\"" + cls + "\"";
 
-			iwl("<td width=\"100%\" height=\"100%\"" + bgcolorAttribute + " style=\"" + writeBorder(null, 4, false) + writeBar() + "\">");	
+			iwl("<td width=\"100%\" height=\"100%\"" + bgcolorAttribute + " style=\"" + writeBorder(null, BORDER_NoLINE, false) + writeBar() + "\">");	
 			indent();
 			if (selectedTab != null) 
 			{
