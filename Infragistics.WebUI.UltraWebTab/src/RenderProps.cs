@@ -58,11 +58,11 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// <exclude/>
 		internal RenderProps() 
 		{
-			Init0();
+			CreateMissing();
 		}
 
 		/// <exclude/>
-		internal void Init0()
+		internal void CreateMissing()
 		{
 			if (tabs == null) 
 				tabs = new Tabs();
@@ -220,7 +220,7 @@ namespace Infragistics.WebUI.UltraWebTab
 					}
 				}
 			}
-			Init0();
+			CreateMissing();
 		}
 
 		/// <exclude/>
