@@ -81,9 +81,9 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// <exclude/>
 		internal bool IsUpLevel()
 		{
-			int minor = (browser >> 12) & 0x0f;
-			if ((browser & 1) != 0 && minor >= 4) return true;
-			if ((browser & 2) != 0 && minor >= 5) return true;
+			int major = (browser >> 12) & 0x0f;
+			if ((browser & 1) != 0 && major >= 4) return true;
+			if ((browser & 2) != 0 && major >= 5) return true;
 			return false;
 		}
 
