@@ -233,11 +233,11 @@ namespace Infragistics.WebUI.UltraWebTab
 			if (textOrientation != TextOrientation.Horizontal) info.AddValue(Text_Orientation, textOrientation);
 			if (selectedItem != 0) info.AddValue(Selected_Tab, selectedItem);
 			if (!threeDEffect) info.AddValue(ThreeD_Effect, threeDEffect);	
-			if(Style.HasData0(styleControl)) info.AddValue(Control_Style, styleControl);
-			if(Style.HasData0(styleDefaultTab)) info.AddValue(DefaultTab_Style, styleDefaultTab);
-			if(Style.HasData0(styleSelectedTab)) info.AddValue(SelectedTab_Style, styleSelectedTab);
-			if(Style.HasData0(styleHoverTab)) info.AddValue(HoverTab_Style, styleHoverTab);
-			if(Style.HasData0(styleDefaultTabSeparator)) info.AddValue(DefaultTabSeparator_Style, styleDefaultTabSeparator);
+			if(Style.HasDataOrCssClass(styleControl)) info.AddValue(Control_Style, styleControl);
+			if(Style.HasDataOrCssClass(styleDefaultTab)) info.AddValue(DefaultTab_Style, styleDefaultTab);
+			if(Style.HasDataOrCssClass(styleSelectedTab)) info.AddValue(SelectedTab_Style, styleSelectedTab);
+			if(Style.HasDataOrCssClass(styleHoverTab)) info.AddValue(HoverTab_Style, styleHoverTab);
+			if(Style.HasDataOrCssClass(styleDefaultTabSeparator)) info.AddValue(DefaultTabSeparator_Style, styleDefaultTabSeparator);
 			if (browserTarget != BrowserTarget.Auto) info.AddValue(Browser_Target, browserTarget);
 			if (javaScript != "/ig_scripts/ig_webtab.js") info.AddValue(Java_Script, javaScript);
 			if (imageDirectory != "/ig_images/") info.AddValue(Image_Directory, imageDirectory);

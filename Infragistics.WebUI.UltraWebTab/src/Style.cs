@@ -216,7 +216,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// <returns></returns>
 		public override string ToString()
 		{
-			if ( !Style.HasData0(this) )
+			if ( !Style.HasDataOrCssClass(this) )
 				return "";
 			else if (this.ShouldSerializeCssClass())
 				return this.CssClass;
@@ -315,7 +315,7 @@ namespace Infragistics.WebUI.UltraWebTab
 						ShouldSerializePadding();
 		}
 
-        internal static bool HasData0(Style s)
+        internal static bool HasDataOrCssClass(Style s)
         {
             return (s != null && (s.ShouldSerialize() || s.ShouldSerializeCssClass()));
         }

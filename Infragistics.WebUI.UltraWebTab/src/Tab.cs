@@ -309,7 +309,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// <returns></returns>
 		protected bool ShouldSerializeHoverStyle()
 		{
-			return Style.HasData0(hoverStyle);
+			return Style.HasDataOrCssClass(hoverStyle);
 		}
 		/// <summary>
 		/// Indicates whether the SelectedStyle should be serialized.
@@ -317,7 +317,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// <returns></returns>
 		protected bool ShouldSerializeSelectedStyle()
 		{
-			return Style.HasData0(selectedStyle);
+			return Style.HasDataOrCssClass(selectedStyle);
 		}
 		/// <summary>
 		/// Indicates whether the ContentPane should be serialized.

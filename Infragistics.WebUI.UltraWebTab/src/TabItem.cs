@@ -77,7 +77,7 @@ namespace Infragistics.WebUI.UltraWebTab {
 		}
 		
 		protected bool ShouldSerializeStyle() {
-			return Style.HasData0(style);
+			return Style.HasDataOrCssClass(style);
 		}
 
 		protected bool ShouldSerializeVisible() {

@@ -315,7 +315,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// </summary>
 		protected bool ShouldSerializeDefaultTabStyle()
 		{
-			return Infragistics.WebUI.UltraWebTab.Style.HasData0(rp.styleDefaultTab);
+			return Infragistics.WebUI.UltraWebTab.Style.HasDataOrCssClass(rp.styleDefaultTab);
 		}
 
 		/// <summary>
@@ -343,7 +343,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// </summary>
 		protected bool ShouldSerializeHoverTabStyle()
 		{
-			return Infragistics.WebUI.UltraWebTab.Style.HasData0(rp.styleHoverTab);
+			return Infragistics.WebUI.UltraWebTab.Style.HasDataOrCssClass(rp.styleHoverTab);
 		}
 
 		/// <summary>
@@ -371,7 +371,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// </summary>
 		protected bool ShouldSerializeSelectedTabStyle()
 		{
-			return Infragistics.WebUI.UltraWebTab.Style.HasData0(rp.styleSelectedTab);
+			return Infragistics.WebUI.UltraWebTab.Style.HasDataOrCssClass(rp.styleSelectedTab);
 		}
 
 		/// <summary>
@@ -399,7 +399,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		/// </summary>
 		protected bool ShouldSerializeDefaultTabSeparatorStyle()
 		{
-			return Infragistics.WebUI.UltraWebTab.Style.HasData0(rp.styleDefaultTabSeparator);
+			return Infragistics.WebUI.UltraWebTab.Style.HasDataOrCssClass(rp.styleDefaultTabSeparator);
 		}
  
 		/// <summary>
