@@ -668,7 +668,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			Page page = this.Page;
 
 			int n,
-				old_browser = 1,
+				browser_type = 1,
 				version = 6,
 				minor_version = 0;
 
@@ -696,13 +696,13 @@ namespace Infragistics.WebUI.UltraWebTab
 				}
 
 				if (MaybePostBack == "Netscape")
-					old_browser = 2;
+					browser_type = 2;
 				else
 					if (MaybePostBack != "IE")
-					old_browser = 0;
+					browser_type = 0;
 			}
 
-			rp.browser = old_browser 
+			rp.browser = browser_type 
 				+ (version<<12) 
 				+ (minor_version<<4);
 
@@ -712,7 +712,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			if (rp.postMethod == null) 
 				rp.postMethod = "__doPostBack('" + rp.originalID + "',";
 
-			char char_replace = (old_browser == 1 && version == 4) ?
+			char char_replace = (browser_type == 1 && version == 4) ?
 				'x' : '_';
 
 			// generalize identifier to HTML
