@@ -85,8 +85,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		// render the whole table
 		protected override void RenderControl() 
 		{
-			string w1 = " width=\"" + width + "\" height=\"" + height + "\"";
-			iw("<table border=\"0\" cellspacing=\"0\" cellpadding=\"0\" " + w1);
+			iw("<table border=\"0\" cellspacing=\"0\" cellpadding=\"0\"  width=\"" + width + "\" height=\"" + height + "\"");
 			// render class before style
 			string s = rp.styleControl.CssClass;
 			if (s != null && s.Length > 0) 

@@ -768,15 +768,14 @@ namespace Infragistics.WebUI.UltraWebTab
 					for (int i = maintainTargetUrl.Count; i-- > 0; )
 					{
 						TabItem item = rp.Tabs[i];
-						object maybeTab = item;
 						if (item is Tab)
 							if (maintainTargetUrl[i] is Tab)
 						{
-							string Url = ((Tab)maybeTab).ContentPane.TargetUrl;
+							string Url = ((Tab)item).ContentPane.TargetUrl;
 
-							((Tab)maybeTab).ContentPane = 
+							((Tab)item).ContentPane = 
 								((Tab)maintainTargetUrl[i]).ContentPane;
-							((Tab)maybeTab).ContentPane.TargetUrl = Url;
+							((Tab)item).ContentPane.TargetUrl = Url;
 						}
 					}
 				}
@@ -804,9 +803,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			if (!this.Visible)
 				return;
 
-			RendererBase rb = GetRenderer();
-			
-			rb.Render(output);
+			GetRenderer().Render(output);
 		}
 
 		/// <summary>
