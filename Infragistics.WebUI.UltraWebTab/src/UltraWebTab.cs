@@ -763,18 +763,18 @@ namespace Infragistics.WebUI.UltraWebTab
 			{
 				if (obj is RenderProps)
 				{
-					Tabs maintainTargetUrl = rp.Tabs;
+					Tabs oldTabs = rp.Tabs;
 					rp = (RenderProps)obj;
-					for (int i = maintainTargetUrl.Count; i-- > 0; )
+					for (int i = oldTabs.Count; i-- > 0; )
 					{
 						TabItem item = rp.Tabs[i];
 						if (item is Tab)
-							if (maintainTargetUrl[i] is Tab)
+							if (oldTabs[i] is Tab)
 						{
 							string Url = ((Tab)item).ContentPane.TargetUrl;
 
 							((Tab)item).ContentPane = 
-								((Tab)maintainTargetUrl[i]).ContentPane;
+								((Tab)oldTabs[i]).ContentPane;
 							((Tab)item).ContentPane.TargetUrl = Url;
 						}
 					}
