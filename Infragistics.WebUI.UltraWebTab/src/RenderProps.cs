@@ -247,7 +247,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			if (loadAllTargetUrls == false) info.AddValue(LoadAll_TargetUrls, loadAllTargetUrls);
 			for(int i = 0;i < this.Tabs.Count;i++)
 			{
-				info.AddValue(i.ToString(),(object)this.Tabs[i]);
+				info.AddValue(i.ToString(),this.Tabs[i]);
 			}
 		}
 	}

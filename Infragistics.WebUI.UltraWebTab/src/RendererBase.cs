@@ -508,7 +508,7 @@ namespace Infragistics.WebUI.UltraWebTab {
             int val = clr.ToArgb();
             while (i-- > 0) {
                 if ((n = (val >> (i * 4)) & 0xF) < 10) s += n;
-                                                  else s += (char)((int)'A' + n - 10);
+                                                  else s += (char)('A' + n - 10);
             }
             return s;
         }

@@ -36,7 +36,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             // make sure we have valid indexes 
-            if (context != (ITypeDescriptorContext)null && context.Instance != null && provider != null)
+            if (context != null && context.Instance != null && provider != null)
             {
                 UltraWebTab uwTab = (UltraWebTab)context.Instance;
 
@@ -61,7 +61,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		[ComVisible(false)]
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
 		{
-			if (context != (ITypeDescriptorContext)null && context.Instance != null)
+			if (context != null && context.Instance != null)
 			{
 				return UITypeEditorEditStyle.Modal;
 			}
