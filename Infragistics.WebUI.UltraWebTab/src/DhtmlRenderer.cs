@@ -115,13 +115,13 @@ namespace Infragistics.WebUI.UltraWebTab
 			wl(">");
 			indent();
 
-			TabOrientation o = rp.tabOrientation;
-			bool vert = o == TabOrientation.LeftTop || o == TabOrientation.LeftBottom
-				|| o == TabOrientation.RightTop || o == TabOrientation.RightBottom;
-			bool contentFirst = o == TabOrientation.BottomLeft || o == TabOrientation.BottomRight
-				|| o == TabOrientation.RightTop || o == TabOrientation.RightBottom;
-			bool fill = o == TabOrientation.TopRight || o == TabOrientation.BottomRight
-				|| o == TabOrientation.LeftBottom || o == TabOrientation.RightBottom;
+			TabOrientation orientation = rp.tabOrientation;
+			bool vert = orientation == TabOrientation.LeftTop || orientation == TabOrientation.LeftBottom
+				|| orientation == TabOrientation.RightTop || orientation == TabOrientation.RightBottom;
+			bool contentFirst = orientation == TabOrientation.BottomLeft || orientation == TabOrientation.BottomRight
+				|| orientation == TabOrientation.RightTop || orientation == TabOrientation.RightBottom;
+			bool fill = orientation == TabOrientation.TopRight || orientation == TabOrientation.BottomRight
+				|| orientation == TabOrientation.LeftBottom || orientation == TabOrientation.RightBottom;
 
 			if (vert)
 				iwl("<tr>");

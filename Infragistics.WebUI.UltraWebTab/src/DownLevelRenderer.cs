@@ -94,14 +94,14 @@ namespace Infragistics.WebUI.UltraWebTab
 				w("style=\"position:absolute; left:" + rp.left + "; top:" + rp.top + ";\"");
 			wl(">");
 			indent();
-			TabOrientation o = rp.tabOrientation;
-			switch (o) 
+			TabOrientation orientation = rp.tabOrientation;
+			switch (orientation) 
 			{
 				case TabOrientation.TopLeft:
 				case TabOrientation.TopRight:
 				case TabOrientation.BottomLeft:
 				case TabOrientation.BottomRight:
-					if (o == TabOrientation.BottomLeft || o == TabOrientation.BottomRight) 
+					if (orientation == TabOrientation.BottomLeft || orientation == TabOrientation.BottomRight) 
 					{
 						iwl("<tr>");
 						RenderContent();
@@ -113,7 +113,7 @@ namespace Infragistics.WebUI.UltraWebTab
 							indent();
 							iwl("<tr>");
 								indent();
-								if (o == TabOrientation.TopRight || o == TabOrientation.BottomRight) 
+								if (orientation == TabOrientation.TopRight || orientation == TabOrientation.BottomRight) 
 									iwl("<td width=\"80%\"></td>");
 								RenderTabs(false);
 								outdent();
@@ -122,7 +122,7 @@ namespace Infragistics.WebUI.UltraWebTab
 						outdent();
 					iwl("</td></tr>");
 					outdent();
-					if (o == TabOrientation.TopLeft || o == TabOrientation.TopRight) 
+					if (orientation == TabOrientation.TopLeft || orientation == TabOrientation.TopRight) 
 					{
 						iwl("<tr>");
 						RenderContent();
@@ -134,7 +134,7 @@ namespace Infragistics.WebUI.UltraWebTab
 				case TabOrientation.RightTop:
 				case TabOrientation.RightBottom:
 					iwl("<tr>");
-					if (o == TabOrientation.RightTop || o == TabOrientation.RightBottom) 
+					if (orientation == TabOrientation.RightTop || orientation == TabOrientation.RightBottom) 
 						RenderContent();
 					iwl("<td>");
 						indent();
@@ -145,7 +145,7 @@ namespace Infragistics.WebUI.UltraWebTab
 						iwl("</table>");
 						outdent();
 					iwl("</td>");
-					if (o == TabOrientation.LeftTop || o == TabOrientation.LeftBottom) 
+					if (orientation == TabOrientation.LeftTop || orientation == TabOrientation.LeftBottom) 
 						RenderContent();
 					iwl("</tr>");
 					break;
