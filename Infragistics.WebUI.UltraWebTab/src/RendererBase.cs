@@ -513,21 +513,21 @@ namespace Infragistics.WebUI.UltraWebTab {
             return s;
         }
         
-        internal void Merge(Style s1, Tab tab, int flag) {
+        internal void Merge(Style target, Tab tab, int flag) {
             if (flag > 0) {
                 if (Style.HasData(tab.style))
-                    s1.MergeWith(tab.style, true);
+                    target.MergeWith(tab.style, true);
                 if (flag == 1)
                     if (Style.HasData(rp.styleHoverTab))
-                        s1.MergeWith(rp.styleHoverTab, false);
+                        target.MergeWith(rp.styleHoverTab, false);
                 if (flag == 2)
                     if (Style.HasData(rp.styleSelectedTab))
-                        s1.MergeWith(rp.styleSelectedTab, false);
+                        target.MergeWith(rp.styleSelectedTab, false);
                 if (Style.HasData(rp.styleDefaultTab))
-                    s1.MergeWith(rp.styleDefaultTab, false);
+                    target.MergeWith(rp.styleDefaultTab, false);
             }
             if (Style.HasData(style))
-                s1.MergeWith(style, false);
+                target.MergeWith(style, false);
         }
         
         internal void RenderURL(ContentPane cont) {
@@ -591,13 +591,13 @@ namespace Infragistics.WebUI.UltraWebTab {
 
         internal string GetAllCss(Tab t) {
             Style s;
-            String s1 = (s = (t == null ? rp.styleDefaultTab : t.style)) == null ? null : s.CssClass;
-            String s2 = (s = (t == null ? rp.styleHoverTab : t.hoverStyle)) == null ? null : s.CssClass;
-            String s3 = (s = (t == null ? rp.styleSelectedTab : t.selectedStyle)) == null ? null : s.CssClass;
-            if (s1 == null) s1 = "";
-            if (s2 == null) s2 = "";
-            if (s3 == null) s3 = "";
-            return s1.Length==0 && s2.Length==0 && s3.Length==0 ? s1 : "+" + s1 + "+" + s2 + "+" + s3 + "+";
+            String defCss = (s = (t == null ? rp.styleDefaultTab : t.style)) == null ? null : s.CssClass;
+            String hoverCss = (s = (t == null ? rp.styleHoverTab : t.hoverStyle)) == null ? null : s.CssClass;
+            String selCss = (s = (t == null ? rp.styleSelectedTab : t.selectedStyle)) == null ? null : s.CssClass;
+            if (defCss == null) defCss = "";
+            if (hoverCss == null) hoverCss = "";
+            if (selCss == null) selCss = "";
+            return defCss.Length==0 && hoverCss.Length==0 && selCss.Length==0 ? defCss : "+" + defCss + "+" + hoverCss + "+" + selCss + "+";
         }
         
         internal bool IsNetscape() {
