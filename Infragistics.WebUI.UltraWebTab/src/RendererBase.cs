@@ -451,12 +451,11 @@ namespace Infragistics.WebUI.UltraWebTab {
 
         private String toString(Rectangle r, String name) {
             if (r == null || r.IsEmpty()) return "";
-            String s = " " + name + ":"
+            return " " + name + ":"
                      + (r.Top.IsEmpty    ? "0 " : r.Top.ToString()    + " ")
                      + (r.Right.IsEmpty  ? "0 " : r.Right.ToString()  + " ")
                      + (r.Bottom.IsEmpty ? "0 " : r.Bottom.ToString() + " ")
                      + (r.Left.IsEmpty   ? "0;" : r.Left.ToString()   + ";");
-            return s;
         }
 
         private String toString(WebControls.FontInfo font) {
