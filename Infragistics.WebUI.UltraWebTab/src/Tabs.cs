@@ -43,7 +43,7 @@ namespace Infragistics.WebUI.UltraWebTab
 		public Tab GetTab(int index) 
 		{
 			//the index to be returned
-			int ret = 0;
+			int count = 0;
 
 			//currTab
 			object currTab;
@@ -52,7 +52,7 @@ namespace Infragistics.WebUI.UltraWebTab
 			{
 				currTab = this[i];
 				if ( currTab is Tab )
-					if (ret++ == index)
+					if (count++ == index)
 						return (Tab)currTab;
 			}
 			return null;
