@@ -302,17 +302,17 @@ namespace Infragistics.WebUI.WebSchedule
 				indent();
 				int num = calendar.Layout.DropDownYearsNumber;
 				int y = date.Year;
-				int minyd = y - num/2;
-				int minyc = calendar.Layout.MinDate.Year;
-				if (minyc > minyd)
-					minyd = minyc;
-				int maxyc = calendar.Layout.MaxDate.Year;
-				int maxyd = minyd + num;
-				if (maxyc > maxyd)
-					maxyc = maxyd;
+				int firstYear = y - num/2;
+				int minYear = calendar.Layout.MinDate.Year;
+				if (minYear > firstYear)
+					firstYear = minYear;
+				int lastYear = calendar.Layout.MaxDate.Year;
+				int maxYear = firstYear + num;
+				if (lastYear > maxYear)
+					lastYear = maxYear;
                 iw("<select onchange=");
 				w(calendar.postMethod);
-				w(minyd.ToString()+"+this.selectedIndex)\"");
+				w(firstYear.ToString()+"+this.selectedIndex)\"");
 				if (!calendar.Enabled)
 					w(" disabled");
 				WriteStyle(dropDownStyle);
@@ -322,7 +322,7 @@ namespace Infragistics.WebUI.WebSchedule
 					w("\"");
 				}
 				w(">");
-				for (int yy = minyd; yy <= maxyc; yy++)
+				for (int yy = firstYear; yy <= lastYear; yy++)
 				{
 					w((yy == y) ? "<option selected>": "<option>");
 					w(""+yy);
