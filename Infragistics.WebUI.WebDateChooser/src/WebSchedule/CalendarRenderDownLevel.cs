@@ -375,7 +375,7 @@ namespace Infragistics.WebUI.WebSchedule
                 if (dayHeight.Length > 0)
                     dayHeight = " height=\"" + dayHeight + "\"";
 			}
-			int todayColumn = (7-dow) % 7;
+			int sundayColumn = (7-dow) % 7;
 			for (int w = 0; w < 6 ; w++)
 			{
 				iwl("<tr>");
@@ -390,8 +390,8 @@ namespace Infragistics.WebUI.WebSchedule
 						day = monthBefore.Day + day;
 					DrawDay(i + firstDay, day,
 						i < 0 || i >= numOfDays,
-						d == todayColumn ||
-						d == (todayColumn + 6) % 7,
+						d == sundayColumn ||
+						d == (sundayColumn + 6) % 7,
 						toDay == i,
 						selDay == i);
 				}

@@ -542,7 +542,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 			DrawDOW();
 
-			int i, firstShownDayInRow = (7 - dow) % 7, j, k, l;
+			int i, sundayColumn = (7 - dow) % 7, j, k, l;
 			for(i = 0; i < 6; ++i)		// weeks
 			{
 				iwl("<tr>"); indent();
@@ -557,8 +557,8 @@ namespace Infragistics.WebUI.WebSchedule
 						l = monthBefore.Day + l;
 					}
 
-					DrawDay(k + firstDay, l, k < 0 || !(k < numOfDays), j == firstShownDayInRow ||
-							j == ((firstShownDayInRow + 6) % 7),
+					DrawDay(k + firstDay, l, k < 0 || !(k < numOfDays), j == sundayColumn ||
+							j == ((sundayColumn + 6) % 7),
 							(toDay == k), (selDay == k) );
 				}
 				outdent();
