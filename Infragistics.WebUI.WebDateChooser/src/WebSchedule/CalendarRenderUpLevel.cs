@@ -155,10 +155,10 @@ namespace Infragistics.WebUI.WebSchedule
 		//		RenderClass
 		// *****************************************************************************************
 		private void RenderClass(System.Text.StringBuilder str, Infragistics.WebUI.Shared.Style s
-										, string sName, int flag)
+										, string sName, int element)
 		{
 			str.Append("\r\n\t."). Append(calendar.htmlID). Append(sName);
-			str.Append('{'). Append(WriteStyle(s, flag)). Append('}');
+			str.Append('{'). Append(WriteStyle(s, element)). Append('}');
 		}
 
 		// *****************************************************************************************
@@ -170,13 +170,13 @@ namespace Infragistics.WebUI.WebSchedule
 
 			System.Text.StringBuilder str = new System.Text.StringBuilder("\r<style type=text/css>");
 
-			RenderClass(str, dayStyle				, "0", 0);
-			RenderClass(str, weekendDayStyle		, "4", 0);
-			RenderClass(str, todayDayStyle			, "5", 0);
-			RenderClass(str, selectedDayStyle		, "1", 0);
-			RenderClass(str, otherMonthDayStyle		, "2", 0);
-			RenderClass(str, otherWeekendDayStyle	, "3", 0);
-			RenderClass(str, dayHeaderStyle			, "7", 1);
+			RenderClass(str, dayStyle				, DayClass, Day);
+			RenderClass(str, weekendDayStyle		, WeekendClass, Day);
+			RenderClass(str, todayDayStyle			, TodayClass, Day);
+			RenderClass(str, selectedDayStyle		, SelectedClass, Day);
+			RenderClass(str, otherMonthDayStyle		, OtherClass, Day);
+			RenderClass(str, otherWeekendDayStyle	, OtherWeekendClass, Day);
+			RenderClass(str, dayHeaderStyle			, HeaderClass, DayHeader);
 
 			return str.Append("\r\n</style>\r").ToString();
 		}
@@ -192,7 +192,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if(!calendar.Enabled)
 				w(" disabled");
 			w(@" style=""");
-			w(WriteStyle(calendar.ControlStyle, -1));					// -1 render both: Control attributes and style
+			w(WriteStyle(calendar.ControlStyle, Control));					// render both: Control attributes and style
 
 			w("\"");
 			string tt = calendar.ToolTip;
@@ -234,7 +234,7 @@ namespace Infragistics.WebUI.WebSchedule
 			iw("<td nowrap align=\"center\" width=\"100%\" id=\"");
 			w(calendar.htmlID); w("_" + TitleID);
 			w(@""" style=""");
-			w(WriteStyle(titleStyle, 7));
+			w(WriteStyle(titleStyle, Title));
 			w("\"");
 
 			string css = titleStyle.CssClass;
@@ -310,7 +310,7 @@ namespace Infragistics.WebUI.WebSchedule
 				w(str);
 				w(" id=\""); w(calendar.htmlID); w("_"); w(PrevMonthID.ToString());
 				w(@""" style=""");
-				w	(WriteStyle(nextPrevStyle, 4));
+				w	(WriteStyle(nextPrevStyle, PrevNext));
 
 				w("\"");
 				cls = nextPrevStyle.CssClass;
@@ -335,7 +335,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if(titleFlag == 0)
 			{
 				iwl("<td width=\"100%\" style=\"");
-				w(WriteStyle(titleStyle, 7));
+				w(WriteStyle(titleStyle, Title));
 				w("\"");
 
 				cls = titleStyle.CssClass;
@@ -372,7 +372,7 @@ namespace Infragistics.WebUI.WebSchedule
 				w(str);
 				w(" id=\""); w(calendar.htmlID); w("_" + NextMonthID);
 				w(@""" style=""");
-				w(WriteStyle(nextPrevStyle, 4));
+				w(WriteStyle(nextPrevStyle, PrevNext));
 
 				w("\"");
 				cls = nextPrevStyle.CssClass;
@@ -412,7 +412,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if(tr)							// two lines row
 				w("<tr>");
 			w("<td nowrap align=\"center\" width=\"100%\" style=\"");
-			w(WriteStyle(titleStyle, 7));
+			w(WriteStyle(titleStyle, Title));
 			w("\"");
 
 			string css = titleStyle.CssClass;
@@ -430,7 +430,7 @@ namespace Infragistics.WebUI.WebSchedule
 				iw("<select id=\"");
 				w(calendar.htmlID); w("_" + MonthDropID);
 				w(@""" style=""");
-				w(WriteStyle(dropDownStyle, 8));
+				w(WriteStyle(dropDownStyle, DropDownMonth));
 				w("\"");
 				if(!calendar.Enabled)
 					w(" disabled");
@@ -461,7 +461,7 @@ namespace Infragistics.WebUI.WebSchedule
 				iw("<select id=\"");
 				w(calendar.htmlID); w("_" + YearDropID);
 				w(@""" style=""");
-				w(WriteStyle(dropDownStyle, 9));
+				w(WriteStyle(dropDownStyle, DropDownYear));
 				w("\"");
 
 				if(!calendar.Enabled)
@@ -584,7 +584,7 @@ namespace Infragistics.WebUI.WebSchedule
 				if(calendar.designMode)
 				{
 					w(@" style=""");
-					w(WriteStyle(dayHeaderStyle, 2));
+					w(WriteStyle(dayHeaderStyle, Dow));
 					if(css.Length > 0)
 					{
 						w(@""" class=""");
@@ -594,7 +594,7 @@ namespace Infragistics.WebUI.WebSchedule
 				else
 				{
 					w(@" class=""");
-					w(calendar.htmlID); w("7");
+					w(calendar.htmlID); w(HeaderClass);
 					if(css.Length > 0)
 					{
 						w(" ");
@@ -621,7 +621,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 			bool hasControls = calendar.HasControls();
 			iw(@"<tr><td nowrap style=""");
-			w(WriteStyle(footerStyle, 5));
+			w(WriteStyle(footerStyle, Footer));
 			w("\"");
 
 			string css = footerStyle.CssClass;
@@ -674,35 +674,35 @@ namespace Infragistics.WebUI.WebSchedule
 
 			String sDay = day.ToString();
 			string css;
-			String className = "0";
+			String className = DayClass;
 			Infragistics.WebUI.Shared.Style s = dayStyle;
 
 			if(selected)
 			{
 				s = selectedDayStyle;
-				className = "1";
+				className = SelectedClass;
 			}
 			else if(today)
 			{
 				s = todayDayStyle;
-				className = "5";
+				className = TodayClass;
 			}
 			else if(other)
 			{
 				s = weekend ? otherWeekendDayStyle : otherMonthDayStyle;
-				className = weekend ? "3" : "2";
+				className = weekend ? OtherWeekendClass : OtherClass;
 			}
 			else if(weekend)
 			{
 				s = weekendDayStyle;
-				className = "4";
+				className = WeekendClass;
 			}
 
 			css = s.CssClass;
 			if(calendar.designMode)
 			{
 				w(@" style=""");
-				w(WriteStyle(s, 0));
+				w(WriteStyle(s, Day));
 
 				if(css.Length > 0)
 				{
@@ -733,18 +733,18 @@ namespace Infragistics.WebUI.WebSchedule
 		// *****************************************************************************************
 		//		WriteStyle
 		// *****************************************************************************************
-		private string WriteStyle(System.Web.UI.WebControls.Style style, int flag)
+		private string WriteStyle(System.Web.UI.WebControls.Style style, int element)
 		{
 			if(style == null)
 				return string.Empty;
 
 			System.Text.StringBuilder str = new System.Text.StringBuilder();
 
-			if(flag == -1)		// render control style and attributes
+			if(element == Control)		// render control style and attributes
 				RenderAttributes(str, calendar);
 
 			WriteFont(str, style.Font);
-			WriteBorder(str, style, null, (flag == -1));
+			WriteBorder(str, style, null, (element == Control));
 
 			Color color = style.BackColor;
 			if(!color.IsEmpty && !color.Equals(Color.Transparent))
@@ -759,19 +759,19 @@ namespace Infragistics.WebUI.WebSchedule
 
 			String s = null;
 
-			switch(flag)
+			switch(element)
 			{
-				case 0:		s = "14.3%";			break; //(14.3%)
-				case 5:		s = "100%";				break; // left & right trnsparent IE
-				case 1:		s = "14.3%";			break; // Days width
-				case 8:		s = calendar.Layout.MonthSelectorWidth.ToString(CultureInfo.InvariantCulture);	break;
-				case 9:		s = calendar.Layout.YearSelectorWidth.ToString(CultureInfo.InvariantCulture);	break;
+				case Day:		s = "14.3%";			break; //(14.3%)
+				case Footer:		s = "100%";				break; // left & right trnsparent IE
+				case DayHeader:		s = "14.3%";			break; // Days width
+				case DropDownMonth:		s = calendar.Layout.MonthSelectorWidth.ToString(CultureInfo.InvariantCulture);	break;
+				case DropDownYear:		s = calendar.Layout.YearSelectorWidth.ToString(CultureInfo.InvariantCulture);	break;
 				default:	if(!style.Width.IsEmpty)
 								s = style.Width.ToString(CultureInfo.InvariantCulture);
 							break;
 			}
 
-			if(flag != 0 && !style.Height.IsEmpty)
+			if(element != Day && !style.Height.IsEmpty)
 			{
 				str.Append("height:");
 				str.Append(style.Height.ToString(CultureInfo.InvariantCulture));
@@ -794,7 +794,7 @@ namespace Infragistics.WebUI.WebSchedule
 
 			if(!WriteRect(str, istyle.Padding))			// Padding
 			{
-				if(flag == 5 && calendar.Layout.CellPadding > 0)
+				if(element == Footer && calendar.Layout.CellPadding > 0)
 				{
 					str.Append("padding:");
 					str.Append(calendar.Layout.CellPadding);
@@ -809,13 +809,13 @@ namespace Infragistics.WebUI.WebSchedule
 
 			if(cursor == Infragistics.WebUI.Shared.Cursors.Auto)
 			{
-				switch(flag)
+				switch(element)
 				{
-					case 0:
-					case 4:
-					case 8:
-					case 9:
-					case 5:		cursor = Infragistics.WebUI.Shared.Cursors.Pointer;		break;
+					case Day:
+					case PrevNext:
+					case DropDownMonth:
+					case DropDownYear:
+					case Footer:		cursor = Infragistics.WebUI.Shared.Cursors.Pointer;		break;
 					default:	cursor = Infragistics.WebUI.Shared.Cursors.Default;		break;
 				}
 			}
