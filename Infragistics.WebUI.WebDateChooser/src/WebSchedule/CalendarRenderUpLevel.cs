@@ -642,10 +642,10 @@ namespace Infragistics.WebUI.WebSchedule
 			{
 				wl();
 
-				foreach(System.Web.UI.Control ht in calendar.Controls)
+				foreach(System.Web.UI.Control child in calendar.Controls)
 				{
 					try	{
-						ht.RenderControl(o);
+						child.RenderControl(o);
 					}
 					catch(System.NullReferenceException) {		}
 					catch(System.Web.HttpException) {		}
@@ -836,9 +836,9 @@ namespace Infragistics.WebUI.WebSchedule
 			s = istyle.CustomRules;							// Custom style
 			if(s != null && s.Length > 0)
 			{
-				string[] kd = s.ToLower(CultureInfo.InvariantCulture).Split(';');
+				string[] rules = s.ToLower(CultureInfo.InvariantCulture).Split(';');
 
-				foreach(String cs in kd)
+				foreach(String cs in rules)
 				{
 					s = cs;
 					if(s.Length > 2)
