@@ -407,11 +407,11 @@ namespace Infragistics.WebUI.WebSchedule
 			if (vd == VisibleDays.None) 
 				return;
 			
-			Unit bias = dayHeaderStyle.Height;
+			Unit headerHeight = dayHeaderStyle.Height;
 			if (height > 7) 
 			{
-				if (!bias.IsEmpty && bias.Type == calendar.height.Type)
-					height -= bias.Value;
+				if (!headerHeight.IsEmpty && headerHeight.Type == calendar.height.Type)
+					height -= headerHeight.Value;
 				else
 					height -= height/7;
 			}
@@ -420,10 +420,10 @@ namespace Infragistics.WebUI.WebSchedule
 			for (int i = 0; i < 7; ++i)
 			{
 				iw("<td align=\"center\"");
-				if (i == 0 && !bias.IsEmpty) 
+				if (i == 0 && !headerHeight.IsEmpty) 
 				{
 					w(" height=\"");
-					w(bias.ToString(CultureInfo.InvariantCulture));
+					w(headerHeight.ToString(CultureInfo.InvariantCulture));
 					w("\"");
 				}
 				WriteStyle(dayHeaderStyle);
