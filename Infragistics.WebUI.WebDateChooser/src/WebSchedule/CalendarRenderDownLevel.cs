@@ -126,20 +126,20 @@ namespace Infragistics.WebUI.WebSchedule
 
 		private void DrawButtons()
 		{
-			int f = 0;
+			int titleFlag = 0;
 			bool dd = calendar.Layout.ShowMonthDropDown || 
 				calendar.Layout.ShowYearDropDown;
 			bool nextPrevMonth = calendar.Layout.ShowNextPrevMonth;
 			bool showTitle = calendar.Layout.ShowTitle;
 			if (dd)
 			{
-				f = 2;
+				titleFlag = 2;
 			}
 			if (showTitle)
 			{
-				f |= 1;
+				titleFlag |= 1;
 			}
-			if (f ==0 && !showTitle && !nextPrevMonth) {
+			if (titleFlag ==0 && !showTitle && !nextPrevMonth) {
 				return;
 			}
 			iwl("<tr><td>");
@@ -157,7 +157,7 @@ namespace Infragistics.WebUI.WebSchedule
 			int border = !nextPrevMonth || bw.IsEmpty ? 0 : (int)bw.Value;
 			w(" border=\"" + border);
 			w("\"");
-			Color bg = f == 2 ? dropDownStyle.BackColor : titleStyle.BackColor;
+			Color bg = titleFlag == 2 ? dropDownStyle.BackColor : titleStyle.BackColor;
 			if (!bg.IsEmpty && !bg.Equals(Color.Transparent))
 			{
 				w(" bgcolor=\"");
@@ -167,7 +167,7 @@ namespace Infragistics.WebUI.WebSchedule
 			wl("><tr>");
 			indent();
 			StringBuilder sb = new StringBuilder("nowrap align=\"center\"");
-			if (f == 3)
+			if (titleFlag == 3)
 			{
 				sb.Append(" rowspan=2");
 			}
@@ -215,15 +215,15 @@ namespace Infragistics.WebUI.WebSchedule
 				w("</a>");
                 wl("</td>");
 			}
-			if (f == 0)
+			if (titleFlag == 0)
 			{
                 iwl("<td></td>");
 			}
 			else
 			{
-				if ((f & 1) == 1)
+				if ((titleFlag & 1) == 1)
 					DrawTitle();
-				if (f == 2)
+				if (titleFlag == 2)
 					DrawDropDown(false);
 			}
 			if (nextPrevMonth)
@@ -255,7 +255,7 @@ namespace Infragistics.WebUI.WebSchedule
                 wl("</td>");
 			}
 			iwl("</tr>");
-			if (f == 3)
+			if (titleFlag == 3)
 				DrawDropDown(true);
 			outdent();
             iwl("</table>");
