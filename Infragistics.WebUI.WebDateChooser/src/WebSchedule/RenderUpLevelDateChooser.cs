@@ -426,8 +426,8 @@ namespace Infragistics.WebUI.WebSchedule
 			if(rp.combo.Page!=null && rp.combo.Page.Site!=null && rp.combo.Page.Site.DesignMode)
 			{
 				Unit top = new Unit(rp.combo.Attributes.CssStyle["TOP"]);
-				Unit top2 = new Unit(rp.combo.Height.Value < 22 ? 22 : rp.combo.Height.Value);
-				Unit topLoc = new Unit(top.Value +  top2.Value);
+				Unit height = new Unit(rp.combo.Height.Value < 22 ? 22 : rp.combo.Height.Value);
+				Unit topLoc = new Unit(top.Value +  height.Value);
 				Unit left = new Unit(rp.combo.Attributes.CssStyle["LEFT"]);
 
 				if(rp.combo.Page!=null && rp.combo.Page.Site!=null && rp.combo.Page.Site.DesignMode)
