@@ -130,32 +130,22 @@ namespace Infragistics.WebUI.WebDropDown {
 			this.writeHiddenDataField();			
 
 			this.wl("<table id='" + rp.Name + "' cellpadding=0 cellspacing=0 ");
-			string onSelectStartEName = "onmousedown";
-			string onSelectStartFName = "igdrp_onmousedown";
-			this.addClientSideEvent(onSelectStartEName, onSelectStartFName, new object[]{rp.Name});
+			this.addClientSideEvent("onmousedown", "igdrp_onmousedown", new object[]{rp.Name});
 
-			string onClickEName = "onmouseup";
-			string onClickFName = "igdrp_onmouseup";
-			this.addClientSideEvent(onClickEName, onClickFName, new object[]{rp.Name});
+			this.addClientSideEvent("onmouseup", "igdrp_onmouseup", new object[]{rp.Name});
 			
-			string onDblClickEName = "ondblclick";
-			string onDblClickFName = "igdrp_ondblclick";
-			this.addClientSideEvent(onDblClickEName, onDblClickFName, new object[]{rp.Name});
+			this.addClientSideEvent("ondblclick", "igdrp_ondblclick", new object[]{rp.Name});
 
-			string onMouseDownEName = "onmouseout";
-			string onMouseDownFName = "igdrp_onmouseout";
-			this.addClientSideEvent(onMouseDownEName, onMouseDownFName, new object[]{rp.Name});
+			this.addClientSideEvent("onmouseout", "igdrp_onmouseout", new object[]{rp.Name});
 
-			string onMouseUpEName = "onfocus";
-			string onMouseUpFName = "igdrp_onfocus";
-			this.addClientSideEvent(onMouseUpEName, onMouseUpFName, new object[]{rp.Name});
+			this.addClientSideEvent("onfocus", "igdrp_onfocus", new object[]{rp.Name});
 								
 			w(" style='" + this.writeStyles(rp.Style) );
 			if ( rp.combo.Attributes.CssStyle != null ) {				
 				foreach(string key in new System.Collections.ArrayList(rp.combo.Attributes.CssStyle.Keys)) {
 					if (key.ToLower(CultureInfo.InvariantCulture) == "height") {
-						int test = (int)Unit.Parse(rp.combo.Attributes.CssStyle[key]).Value;
-						if ( test < 22 ) {
+						int height = (int)Unit.Parse(rp.combo.Attributes.CssStyle[key]).Value;
+						if ( height < 22 ) {
 							rp.combo.Attributes.CssStyle[key] = "22px";
 						}
 					}
@@ -201,9 +191,7 @@ namespace Infragistics.WebUI.WebDropDown {
 					string editKeyUpFName = "igdrp_editkeyup";
 					this.addClientSideEvent(editKeyUpEName, editKeyUpFName, new object[]{rp.Name});
 
-					string onPropChangeEName = "onblur";
-					string onPropChangeFName = "igdrp_onblur";
-					this.addClientSideEvent(onPropChangeEName, onPropChangeFName, new object[]{rp.Name});
+					this.addClientSideEvent("onblur", "igdrp_onblur", new object[]{rp.Name});
 					
 					if ( rp.combo.TabIndex != -1 ) {
 						wf("tabindex='{0}'", rp.combo.TabIndex);
@@ -222,9 +210,7 @@ namespace Infragistics.WebUI.WebDropDown {
 
 					wf("<div id='{0}' ", divName);
 
-					string onPropChangeEName = "onblur";
-					string onPropChangeFName = "igdrp_onblur";
-					this.addClientSideEvent(onPropChangeEName, onPropChangeFName, new object[]{rp.Name});
+					this.addClientSideEvent("onblur", "igdrp_onblur", new object[]{rp.Name});
 					
 					string editKeyDownEName = "onkeydown";
 					string editKeyDownFName = "igdrp_onkeydown";
@@ -278,15 +264,15 @@ namespace Infragistics.WebUI.WebDropDown {
 
 					// width doesn't work at mount in design mode...
 					if ( rp.combo.Page != null && rp.combo.Page.Site != null && rp.combo.Page.Site.DesignMode ) {
-						double values = left.Value;
+						double leftValue = left.Value;
 						if ( style.Width.Value < rp.combo.Width.Value ) {
 							if ( rp.DropDownAlignment == DropDownAlignment.Right ) {
-								values += rp.combo.Width.Value - style.Width.Value;
+								leftValue += rp.combo.Width.Value - style.Width.Value;
 							} else if ( rp.DropDownAlignment == DropDownAlignment.Center ) {
-								values += (rp.combo.Width.Value - style.Width.Value)/2;
+								leftValue += (rp.combo.Width.Value - style.Width.Value)/2;
 							}
 						}
-						left = new Unit(values);
+						left = new Unit(leftValue);
 					}
 
 					string containerName = rp.Name + "_container";
