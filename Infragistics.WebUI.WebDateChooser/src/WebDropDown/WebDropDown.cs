@@ -180,10 +180,9 @@ namespace Infragistics.WebUI.WebDropDown {
 		}
 		#endregion
 
-		#region IPosBack
+		#region IPostBack
 		public void RaisePostBackEvent(String eventArgument) {
-			String arg = eventArgument;
-			String[] args = arg.Split(':');
+			String[] args = eventArgument.Split(':');
 			if (args == null) {
 				return;
 			}
@@ -250,10 +249,8 @@ namespace Infragistics.WebUI.WebDropDown {
 			rp.UniqueID = UniqueID;
 			Page.RegisterRequiresPostBack(this);
 			Page.GetPostBackEventReference(this);
-			String str = renderer.RenderGeneralJavaScript();
-			Page.RegisterClientScriptBlock("IGWebJS",str);
-			String newStr = renderer.RenderSpecificJavaScript();
-			Page.RegisterClientScriptBlock(rp.Name+"JavaScript",newStr);
+			Page.RegisterClientScriptBlock("IGWebJS",renderer.RenderGeneralJavaScript());
+			Page.RegisterClientScriptBlock(rp.Name+"JavaScript",renderer.RenderSpecificJavaScript());
 			String commonJS = renderer.RenderCommonJavaScript();
 			Page.RegisterClientScriptBlock("IGCSOM",String.Format(commonJS, JavaScriptFileNameCommon));
 			base.OnPreRender(e);
