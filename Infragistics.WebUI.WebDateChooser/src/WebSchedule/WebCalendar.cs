@@ -649,16 +649,16 @@ namespace Infragistics.WebUI.WebSchedule
 			Object thisControlState = base.SaveViewState();
 
 			Object calLayoutState = ((IStateManager)Layout).SaveViewState();
-			Object autoPostBackState = CalendarClientSideEvents.IsDataPossible( clientSideEvents ) ?
+			Object clientSideEventsState = CalendarClientSideEvents.IsDataPossible( clientSideEvents ) ?
 				((IStateManager)clientSideEvents).SaveViewState() 
 				: null;
 
-			if (autoPostBackState != null)
+			if (clientSideEventsState != null)
 			{
 				Object[] array = new Object[3];
 				array[0] = thisControlState;
 				array[1] = calLayoutState;
-				array[2] = autoPostBackState;
+				array[2] = clientSideEventsState;
 
 				return array;
 			}
