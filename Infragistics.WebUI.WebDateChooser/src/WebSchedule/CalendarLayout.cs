@@ -512,7 +512,7 @@ namespace Infragistics.WebUI.WebSchedule
 			{ 
 				if ( DateTime.MinValue.Equals( value ) && IsDefault )
 				{
-					if ( ViewState["Y"] != null ) ViewState.Remove( "Y" );
+					if ( ViewState[VisibleMonthID] != null ) ViewState.Remove( VisibleMonthID );
 				}
 				else
 				{
