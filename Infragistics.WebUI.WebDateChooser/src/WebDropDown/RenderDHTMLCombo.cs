@@ -167,13 +167,13 @@ namespace Infragistics.WebUI.WebDropDown {
 			{
 				
 				if ( rp.Style.BackColor != Color.Empty ) {
-					string bgColor = ColorTranslator.ToHtml(((Style)rp.Style).BackColor);
+					string bgColor = ColorTranslator.ToHtml(rp.Style.BackColor);
 					styleString.Append(string.Format("background-color:{0};", bgColor));
 				}
 
 				//===== Text Color
 				if ( rp.Style.ForeColor != Color.Empty ) {
-					string fgColor = ColorTranslator.ToHtml(((Style)rp.Style).ForeColor);
+					string fgColor = ColorTranslator.ToHtml(rp.Style.ForeColor);
 					styleString.Append(string.Format("color:{0};", fgColor));
 				}
 

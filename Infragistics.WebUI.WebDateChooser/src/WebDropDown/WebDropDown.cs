@@ -510,7 +510,7 @@ namespace Infragistics.WebUI.WebDropDown {
 		protected String writeStyles(Infragistics.WebUI.Shared.Style style, String separator) {
 			String lineEnd = newLine;
 			newLine = separator;
-			System.Text.StringBuilder temp = new System.Text.StringBuilder(writeStyles((System.Web.UI.WebControls.Style)style));
+			System.Text.StringBuilder temp = new System.Text.StringBuilder(writeStyles(style));
 			newLine = lineEnd;
 			if (style == null) {
 				return temp.ToString();

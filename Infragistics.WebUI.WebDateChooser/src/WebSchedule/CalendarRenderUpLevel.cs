@@ -603,7 +603,7 @@ namespace Infragistics.WebUI.WebSchedule
 				}
 				w(@""">");
 
-				DateTime dt = date0.AddDays((double)i);
+				DateTime dt = date0.AddDays(i);
 				w(dows[(int)dt.DayOfWeek]);
 
 				wl("</td>");

@@ -101,7 +101,7 @@ namespace Infragistics.WebUI.WebSchedule
 					layout.NextMonthText = "\u25B6";
 					break;
 				default:
-					layout.NextPrevFormat = (NextPrevFormat)(int)nextPrevMonthFormat;
+					layout.NextPrevFormat = (NextPrevFormat)nextPrevMonthFormat;
 					break;
 			}
 		}

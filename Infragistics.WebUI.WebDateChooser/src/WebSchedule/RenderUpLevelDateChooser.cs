@@ -380,7 +380,7 @@ namespace Infragistics.WebUI.WebSchedule
 			cssClass = dateChooser.EditStyle.CssClass;
 			if((this.dateChooser.Site!=null && this.dateChooser.Site.DesignMode) ||(cssClass!=null && cssClass.Length>0))
 			{
-				input.Append(base.writeStyles((Infragistics.WebUI.Shared.Style)style,""));
+				input.Append(base.writeStyles(style,""));
 			}
 			wf(" style='{0}'",input.ToString());
 			wf(" class='{0}'",cssClass!=null && cssClass.Length>0?cssClass:rp.Name + "edit");
@@ -468,7 +468,7 @@ namespace Infragistics.WebUI.WebSchedule
 			try
 			{
 				// write out the child controls.
-				((Control)rp.combo._panel).RenderControl(output);
+				rp.combo._panel.RenderControl(output);
 			}
 			catch(Exception ex)
 			{
@@ -556,7 +556,7 @@ namespace Infragistics.WebUI.WebSchedule
 			}
 			else
 			{
-				builder.Append(writeStyles((System.Web.UI.WebControls.Style) style));
+				builder.Append(writeStyles(style));
 			}
 			builder.Append("}");
 			builder.Append("\n");

@@ -82,7 +82,7 @@ namespace Infragistics.WebUI.WebSchedule {
                     xtr = new XmlTextReader(stream);
                     if (xtr != null) {
                         newDoc = new XmlDocument();
-                        newDoc.Load((XmlReader)xtr);
+                        newDoc.Load(xtr);
                     }
                     filterDoc = newDoc;
                 }
@@ -246,7 +246,7 @@ namespace Infragistics.WebUI.WebSchedule {
             this.Controls.Clear();
 
             DateChooserPanel panel = new DateChooserPanel(this);
-            ((Infragistics.WebUI.WebDropDown.WebDropDown)dropdown)._panel = panel;
+            dropdown._panel = panel;
             Controls.Add(dropdown._panel);
         }
 
@@ -911,7 +911,7 @@ namespace Infragistics.WebUI.WebSchedule {
 
         string IProvidesEmbeddableEditor.EditorID {
             get {
-                return ((Control)this).ID;
+                return this.ID;
             }
         }
 
@@ -945,7 +945,7 @@ namespace Infragistics.WebUI.WebSchedule {
         }
 
         string IGetClientSideEvents.GetClientSideControlName() {
-            return ((Control)(this)).ID;
+            return this.ID;
         }
 
         #endregion
@@ -953,7 +953,7 @@ namespace Infragistics.WebUI.WebSchedule {
         #region IPostBackEventHandler Members
 
         void IPostBackEventHandler.RaisePostBackEvent(string eventArgument) {
-            string[] rawValArray = eventArgument.Split((char)':');
+            string[] rawValArray = eventArgument.Split(':');
             if (rawValArray == null || rawValArray.Length < 1) return;
             if (rawValArray[0] == "ToggleDropDown") this.ShowDropDown = !this.ShowDropDown;
         }
@@ -985,7 +985,7 @@ namespace Infragistics.WebUI.WebSchedule {
                             if (node.Attributes["MinDate"] != null) {
                                 postValue = HttpUtility.UrlDecode(node.Attributes["MinDate"].Value);
                                 DateTime oldLimit = this.MinDate;
-                                string[] parts = postValue.ToString().Trim().Split((char)',');
+                                string[] parts = postValue.ToString().Trim().Split(',');
                                 if (parts == null || (parts.Length == 1 && (parts[0].ToLower().Trim().Equals("null") || parts[0].ToLower().Trim().Length == 0))) {
                                     if (!oldLimit.Equals(DateTime.MinValue)) {
                                         this.MinDate = DateTime.MinValue;
@@ -1001,7 +1001,7 @@ namespace Infragistics.WebUI.WebSchedule {
                             if (node.Attributes["MaxDate"] != null) {
                                 postValue = HttpUtility.UrlDecode(node.Attributes["MaxDate"].Value);
                                 DateTime oldLimit = this.MaxDate;
-                                string[] parts = postValue.ToString().Trim().Split((char)',');
+                                string[] parts = postValue.ToString().Trim().Split(',');
                                 if (parts == null || (parts.Length == 1 && (parts[0].ToLower().Trim().Equals("null") || parts[0].ToLower().Trim().Length == 0))) {
                                     if (!oldLimit.Equals(maxDateDef)) {
                                         this.MaxDate = maxDateDef;
@@ -1017,7 +1017,7 @@ namespace Infragistics.WebUI.WebSchedule {
                             if (node.Attributes["Value"] != null) {
                                 postValue = HttpUtility.UrlDecode(node.Attributes["Value"].Value);
                                 oldValue = this.Value;
-                                string[] parts = postValue.ToString().Trim().Split((char)',');
+                                string[] parts = postValue.ToString().Trim().Split(',');
                                 if (parts == null || (parts.Length == 1 && (parts[0] == this.NullDateLabel || (parts[0]).Trim() == this.NullDateLabel.Trim()))) {
                                     if (oldValue != System.DBNull.Value) {
                                         isDirty = true;
