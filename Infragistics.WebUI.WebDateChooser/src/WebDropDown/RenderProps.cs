@@ -40,7 +40,7 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 		
 		internal bool Editable {
 			get {
-				object b = ((StateBag)this.ViewState)["Editable"];
+				object b = this.ViewState["Editable"];
 				if ( b == null ) {
 					return true;
 				} else {
@@ -48,13 +48,13 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 				}
 			}
 			set {
-				((StateBag)this.ViewState)["Editable"] = value;
+				this.ViewState["Editable"] = value;
 			}
 		}
         
         internal bool ShowDropDown  {
             get {
-                object b = ((StateBag)this.ViewState)["ShowDropDown"];
+                object b = this.ViewState["ShowDropDown"];
                 if ( b == null ) {
                     return false;
                 } else {
@@ -62,13 +62,13 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
                 }
             }
             set {
-                ((StateBag)this.ViewState)["ShowDropDown"] = value;
+                this.ViewState["ShowDropDown"] = value;
             }
         }
 
 		internal bool ReadOnly {
 			get {
-				object r = ((StateBag)this.ViewState)["ReadOnly"];
+				object r = this.ViewState["ReadOnly"];
 				if ( r == null ) {
 					return false;
 				} else {
@@ -76,7 +76,7 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 				}
 			}
 			set {
-				((StateBag)this.ViewState)["ReadOnly"] = value;
+				this.ViewState["ReadOnly"] = value;
 			}
 		}
 
@@ -139,27 +139,27 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 
 		internal DropDownAlignment DropDownAlignment {
 			get {
-				if ( ((StateBag)this.ViewState)["DropDownAlignment"] == null ) {
+				if ( this.ViewState["DropDownAlignment"] == null ) {
 					return DropDownAlignment.Left;
 				} else {
-					return ( DropDownAlignment)((StateBag)this.ViewState)["DropDownAlignment"];
+					return ( DropDownAlignment)this.ViewState["DropDownAlignment"];
 				}
 			}
 			set {
-				((StateBag)this.ViewState)["DropDownAlignment"] = value;
+				this.ViewState["DropDownAlignment"] = value;
 			}
 		}
 
 		internal bool AutoCloseUp {
 			get {
-				if ( ((StateBag)this.ViewState)["AutoCloseUp"] == null ) {
+				if ( this.ViewState["AutoCloseUp"] == null ) {
 					return true;
 				} else {
-					return (bool)((StateBag)this.ViewState)["AutoCloseUp"];
+					return (bool)this.ViewState["AutoCloseUp"];
 				}
 			}
 			set {
-				((StateBag)this.ViewState)["AutoCloseUp"] = value;
+				this.ViewState["AutoCloseUp"] = value;
 			}
 		}
 
@@ -177,16 +177,16 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 
 		internal object Value {
 			get {
-				return  ((StateBag)this.ViewState)["Value"];
+				return  this.ViewState["Value"];
 			}
 			set {
-				((StateBag)this.ViewState)["Value"] = value;
+				this.ViewState["Value"] = value;
 			}
 		}
 
 		internal string Text {
 			get {
-				object t = ((StateBag)this.ViewState)["Text"];
+				object t = this.ViewState["Text"];
 				if ( t != null ) {
 					return (string)t;
 				} else {
@@ -194,13 +194,13 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 				}
 			}
 			set {
-				((StateBag)this.ViewState)["Text"] = value;
+				this.ViewState["Text"] = value;
 			}
 		}
 
 		internal bool HideDropDowns {
 			get {
-				object h = ((StateBag)this.ViewState)["HideDropDowns"];
+				object h = this.ViewState["HideDropDowns"];
 				if ( h == null ) {
 					return true;
 				} else {
@@ -208,7 +208,7 @@ namespace Infragistics.WebUI.WebDropDown{using System;using System.Collections;u
 				}
 			}
 			set {
-				((StateBag)this.ViewState)["HideDropDowns"] = value;
+				this.ViewState["HideDropDowns"] = value;
 			}
 		}
 
