@@ -599,8 +599,7 @@ namespace Infragistics.WebUI.WebSchedule {
                     if (sval.Equals(NullDateLabel) || sval.Equals(NullDateLabel.Trim()))
                         return System.DBNull.Value;
                     try {
-                        System.DateTime conval = System.DateTime.Parse(sval);
-                        return conval;
+                        return System.DateTime.Parse(sval);
                     } catch {
                         throw new DateFormatException(sval);
                     }
@@ -872,8 +871,7 @@ namespace Infragistics.WebUI.WebSchedule {
         private string JavaScriptFolder {
             get {
                 string filename = Path.GetFileName(JavaScriptFileName);
-                string folder = JavaScriptFileName.Replace(filename, "");
-                return folder;
+                return JavaScriptFileName.Replace(filename, "");
             }
         }
 
