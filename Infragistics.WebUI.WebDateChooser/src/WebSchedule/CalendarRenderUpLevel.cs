@@ -290,7 +290,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if(!pw.IsEmpty)
 				row.Append(" width=\"").Append(pw.ToString(CultureInfo.InvariantCulture)).Append("\"");
 
-			String text, image = null, monthText = null, str = row.ToString();
+			String image = null, monthText = null, td = row.ToString();
 			string cls;
 
 			if(calendar.Layout.ShowNextPrevMonth)
@@ -307,7 +307,7 @@ namespace Infragistics.WebUI.WebSchedule
 														break;
 				}
 				iw("<td ");
-				w(str);
+				w(td);
 				w(" id=\""); w(calendar.htmlID); w("_"); w(PrevMonthID.ToString());
 				w(@""" style=""");
 				w	(WriteStyle(nextPrevStyle, PrevNext));
@@ -369,7 +369,7 @@ namespace Infragistics.WebUI.WebSchedule
 														break;
 				}
 				iw("<td ");
-				w(str);
+				w(td);
 				w(" id=\""); w(calendar.htmlID); w("_" + NextMonthID);
 				w(@""" style=""");
 				w(WriteStyle(nextPrevStyle, PrevNext));
