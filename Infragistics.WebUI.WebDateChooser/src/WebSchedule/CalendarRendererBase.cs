@@ -16,7 +16,7 @@ namespace Infragistics.WebUI.WebSchedule
 	/// </summary>
 	internal abstract class CalendarRendererBase : WebRenderer
 	{
-		#region constructor
+		#region fields
         #region constants
         internal static readonly Color SelectedBackColor = Color.Silver;
         internal static readonly Color SelectedForeColor = Color.White;
@@ -84,7 +84,7 @@ namespace Infragistics.WebUI.WebSchedule
         internal string title;
         internal string css;
         #endregion variables
-        #endregion constructor
+        #endregion fields
         #region methods
 
         #region methodsPublic
