@@ -39,9 +39,9 @@ namespace Infragistics.WebUI.WebSchedule {
 		// <summary>
 		// Initializes a new instance of the CalendarClientSideEvents class.
 		// </summary>
-		internal CalendarClientSideEvents( bool isTrack )
+		internal CalendarClientSideEvents( bool trackViewState )
 			{
-			if ( isTrack )
+			if ( trackViewState )
 				((IStateManager)this).TrackViewState();
 			}
 
