@@ -3,11 +3,8 @@ using System.Web.UI;
 using System.Text;
 using System.Globalization;
 using System.Drawing;
-using WebControl = System.Web.UI.Control;
-using WebRenderer = Infragistics.WebUI.Shared.RendererBase;
 using RenderFontStyle = Infragistics.WebUI.Shared.RenderFontStyle;
 using Style = Infragistics.WebUI.Shared.Style;
-using trace = System.Diagnostics.Debug;
 using Unit = System.Web.UI.WebControls.Unit;
 using WebCtlStyle = System.Web.UI.WebControls.Style;
 using UnitType = System.Web.UI.WebControls.UnitType;
@@ -460,7 +457,7 @@ namespace Infragistics.WebUI.WebSchedule
 			if (hasControls) 
 			{
 				wl();
-				foreach (WebControl child in calendar.Controls)
+				foreach (System.Web.UI.Control child in calendar.Controls)
 				{
 					try
 					{

@@ -4,8 +4,6 @@ using System.Web.UI.WebControls;
 using System.Drawing;
 using System.Globalization;
 using System.Text;
-using WebControl = System.Web.UI.Control;
-using WebRenderer = Infragistics.WebUI.Shared.RendererBase;
 using RenderFontStyle = Infragistics.WebUI.Shared.RenderFontStyle;
 using Style = Infragistics.WebUI.Shared.Style;
 
@@ -14,7 +12,7 @@ namespace Infragistics.WebUI.WebSchedule
 	/// <summary>
 	/// WebCalendarRendererBase
 	/// </summary>
-	internal abstract class CalendarRendererBase : WebRenderer
+	internal abstract class CalendarRendererBase : Infragistics.WebUI.Shared.RendererBase
 	{
 		#region fields
         #region constants
