@@ -542,22 +542,22 @@ namespace Infragistics.WebUI.WebSchedule
 
 			DrawDOW();
 
-			int i, sundayColumn = (7 - dow) % 7, j, k, l;
+			int i, sundayColumn = (7 - dow) % 7, j, k, day;
 			for(i = 0; i < 6; ++i)		// weeks
 			{
 				iwl("<tr>"); indent();
 				for(j = 0; j < 7; ++j)		// days
 				{
 					k = j + i * 7 - firstDay;
-					l = k + 1;
-					if(l > numOfDays)
-						l -= numOfDays;
-					else if(l <= 0)
+					day = k + 1;
+					if(day > numOfDays)
+						day -= numOfDays;
+					else if(day <= 0)
 					{
-						l = monthBefore.Day + l;
+						day = monthBefore.Day + day;
 					}
 
-					DrawDay(k + firstDay, l, k < 0 || !(k < numOfDays), j == sundayColumn ||
+					DrawDay(k + firstDay, day, k < 0 || !(k < numOfDays), j == sundayColumn ||
 							j == ((sundayColumn + 6) % 7),
 							(toDay == k), (selDay == k) );
 				}
