@@ -2,7 +2,6 @@ using System.Collections;
 using System.Text;
 using System.Web;
 using System.Web.UI;
-using WebRenderer = Infragistics.WebUI.Shared.RendererBase;
 using Style = Infragistics.WebUI.Shared.Style;
 using WebCtlStyle = System.Web.UI.WebControls.Style;
 
@@ -16,7 +15,7 @@ namespace Infragistics.WebUI.UltraWebListbar
 	/// the AutoPostBack events that have a handler; down-level ones have no client script, so every
 	/// click posts back, and only the selected or expanded groups' items are written.
 	/// </summary>
-	internal abstract class LbarRendererBase : WebRenderer
+	internal abstract class LbarRendererBase : Infragistics.WebUI.Shared.RendererBase
 	{
 		#region variables
 		protected RenderProps rp;
