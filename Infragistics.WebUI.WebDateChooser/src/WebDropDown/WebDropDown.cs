@@ -274,9 +274,7 @@ namespace Infragistics.WebUI.WebDropDown {
 				return new RenderDHTMLCombo(rp);
 			}
 			String br = Page.Request.Browser.Browser;
-			String ver = Page.Request.Browser.Version;
 			int major = Page.Request.Browser.MajorVersion;
-			double minor = Page.Request.Browser.MinorVersion;
 			if (br == "IE") {
 				if (major >= 4) {
 					renderer = new RenderDHTMLCombo(rp);
